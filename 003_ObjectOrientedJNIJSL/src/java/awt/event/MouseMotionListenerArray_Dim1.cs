@@ -1,0 +1,24 @@
+#if _NETGENERATED_JAVA_
+
+using ObjectOrientedJNI;
+using ObjectOrientedJNI.Annotations;
+
+
+namespace ObjectOrientedJNI_JSL.java.awt.@event
+{
+/// <summary>
+/// Generated for java.awt.event.MouseMotionListener[]
+/// </summary>
+
+public class MouseMotionListenerArray_Dim1 : ObjectOrientedJNI.PrimitiveArrays.JObjectArray
+{
+
+// default constructor
+public MouseMotionListenerArray_Dim1() {}
+
+// copy constructor
+public MouseMotionListenerArray_Dim1(JObject o) : base(o) {}
+
+} // end of class
+}
+#endif // _NETGENERATED_JAVA_

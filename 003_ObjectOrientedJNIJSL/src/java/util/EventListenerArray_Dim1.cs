@@ -1,0 +1,41 @@
+using System;
+using ObjectOrientedJNI;
+using ObjectOrientedJNI.PrimitiveArrays;
+using com.ms.vjsharp.cor;
+using com.ms.vjsharp.lang;
+using com.ms.vjsharp.util;
+using com.ms.vjsharp.lang.reflect;
+namespace ObjectOrientedJNI_JSL.java.util
+{
+	
+	/// <summary>
+	/// Array wrapper built on JObjectArray. It carries no static class handle, unlike the
+	/// single-object wrappers.
+	/// </summary>
+	public class EventListenerArray_Dim1 : JObjectArray
+	{
+		
+		#region Class Declaration
+		public EventListenerArray_Dim1() { }
+		public EventListenerArray_Dim1(JObject o) : base (o){ }
+		#endregion
+		
+		#region Methods
+		[JavaFlags(4227073)]
+		public override String ToString()
+		{
+			return ObjectImpl.jloToString(this);
+		}
+		/// <summary>
+		/// ObjectImpl.clone comes first, so its declared exception prevents the shallow copy.
+		/// </summary>
+		[JavaFlags(4227077)]
+		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
+		public override Object MemberwiseClone()
+		{
+			ObjectImpl.clone(this);
+			return base.MemberwiseClone();
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,224 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace ObjectOrientedJNI
+{
+	/// <summary>
+	/// User control that is parented to a native Java window.
+	/// </summary>
+	public class EmbeddedFrame : System.Windows.Forms.UserControl
+	{
+		#region DataComponents
+        /// <summary>
+        /// Native window handle
+        /// </summary>
+        private IntPtr	hwnd;
+        /// <summary>
+        /// Window associated with Java container handle.
+        /// </summary>
+        private JavaNativeWindow javawindow;
+        #endregion
+
+		#region MethodComponents
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.Container components = null;
+
+        /// <summary>
+        /// Constructor.
+        /// </summary>
+        public EmbeddedFrame(IntPtr hwnd)
+        {
+            bool isOk = false;
+            try
+            {
+                this.hwnd = hwnd;
+                // The Java window handle is attached before the control itself is created, so
+                // CreateParams can already use hwnd as the parent.
+                javawindow = new JavaNativeWindow(hwnd, this);
+                this.Enabled = true;
+                //
+                // Required for Windows Form Designer support
+                //
+                InitializeComponent();
+                isOk = true;
+            }
+            finally
+            {
+                if(!isOk)
+                    base.Dispose(true);
+            }
+        }
+        public EmbeddedFrame(JObject o)
+        {
+            bool isOk = false;
+            try
+            {
+                // Reads the native window handle from the Java component through JNI and makes it
+                // this control's parent.
+                this.hwnd = new IntPtr(JNIEnvHelper.GetWindowHandleFromComponent(o));
+                this.javawindow = new JavaNativeWindow(this.hwnd, this);
+                InitializeComponent();
+                isOk = true;
+            }
+            finally
+            {
+                if(!isOk)
+                    base.Dispose(true);
+            }
+        }
+
+        /// <summary>
+        /// Builds the actual frame.
+        /// </summary>
+        public EmbeddedFrame()
+		{
+            bool isOk = false;
+            try
+            {
+                //
+                // Required for Windows Form Designer support
+                //
+                InitializeComponent();
+                isOk = true;
+            }
+            finally
+            {
+                if(!isOk)
+                    base.Dispose(true);
+            }
+		}
+
+        /// <summary>
+        /// Makes the native Java window the parent of this control's window. When hwnd is zero, as
+        /// with the parameterless constructor, no parent is set.
+        /// </summary>
+        protected override CreateParams CreateParams 
+        { 
+            get 
+            { 
+                CreateParams cp = base.CreateParams;
+                // The parent is read only when the window handle is created, so a hwnd changed
+                // after that point has no effect.
+                cp.Parent = hwnd;
+                return cp; 
+            } 
+        } 
+
+        /// <summary>
+        /// Allows components to be added.
+        /// </summary>
+        protected virtual void addComponents()
+        {
+        }
+        private void destroy()
+        {
+            // Only the reference is dropped; the handle assigned to the JavaNativeWindow is not
+            // released here.
+            javawindow = null;
+        }
+        private void destroy2()
+        {
+            javawindow = null;
+        }
+
+        private void InitializeComponent()
+        {
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+        }
+
+        protected override void Dispose( bool disposing )
+        {
+            if( disposing )
+            {
+                try
+                {
+                    // The finally block makes sure base disposal still runs if this cleanup step
+                    // throws.
+                    destroy();
+                }
+                finally
+                {
+                    base.Dispose( true );
+                }
+            }
+            else
+            {
+                try
+                {
+                    destroy2();
+                }
+                finally
+                {
+                    base.Dispose( false );
+                }
+            }
+        }
+        #endregion
+
+		#region InnerTypes
+        /// <summary>
+        /// This class is used to wrap the java window handle.
+        /// We use it to set up the parenting of the frame in
+        /// the Main app.
+        /// </summary>
+        class JavaNativeWindow : NativeWindow, System.IDisposable
+        {
+            /// <summary>
+            /// The associated control.
+            /// </summary>
+            private EmbeddedFrame child;
+            /// <summary>
+            /// Constructor.
+            /// </summary>
+            /// <param name="hwnd">Handle to associate with the frame.</param>
+            /// <param name="child">Frame to associate the handle with.</param>
+            public JavaNativeWindow(IntPtr hwnd, EmbeddedFrame child)
+            {
+                // Subclasses the existing Java window; this does not create a new window.
+                this.AssignHandle(hwnd);
+                this.child = child;
+            }
+            private void destroy()
+            {
+                this.child = null;
+            }
+            private void destroy2()
+            {
+                this.child = null;
+            }
+            #region IDisposable Members
+
+            /// <summary>
+            /// The finalizer only clears the child field and does not release the assigned handle.
+            /// </summary>
+            ~JavaNativeWindow()
+            {
+                Dispose( false );
+            }
+
+            protected virtual void Dispose( bool disposing )
+            {
+                if( disposing )
+                {
+                    destroy();
+                }
+                else
+                {
+                    destroy2();
+                }
+            }
+
+            public void Dispose()
+            {
+                Dispose( true );
+                System.GC.SuppressFinalize( this );
+            }
+            #endregion
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,139 @@
+using System;
+
+namespace ObjectOrientedJNI
+{
+  /// <summary>
+  /// The root class to wrap envelop jobject instead of having jobject numbers,
+  /// that are allocated and deallocated automatically when the wrapping objects go out of scope.
+  /// <seealso href="JClass.html#Inheritanse">JClass</seealso>
+  /// </summary>
+  public partial class JObject : System.IDisposable
+  {
+    /// <summary>
+    /// The wrapped native object.
+    /// </summary>
+    unsafe private JObject_t* jobj;
+
+    /// <summary>
+    /// The copy constructor.
+    /// </summary>
+    /// <param name="o">The ObjectOrientedJNI.JObject.</param>
+    public unsafe JObject(JObject o)
+    {
+      // The 8-byte size matches the Size = 8 layout of JObject_t.
+      JObject_t* tmp = (JObject_t*)NativeMethods.@new(8u);
+      bool constructed = false;
+      JObject_t* created;
+      try
+      {
+        // A failed allocation leaves jobj null instead of throwing here.
+        created = (tmp != null) ? NativeMethods.jni_helpers_JObject_Assign(tmp, o.jobj) : null;
+        // Set only after Assign returns, so the finally block frees the raw allocation only when
+        // Assign threw.
+        constructed = true;
+      }
+      finally
+      {
+        if (!constructed)
+          NativeMethods.delete((void*)tmp);
+      }
+      // The field is written only after construction succeeded, so a throw leaves it unset.
+      jobj = created;
+    }
+
+    /// <summary>
+    /// The internal constructor is to be used only by descendants.
+    /// </summary>
+    /// <param name="o">The provided Java object pointer usually provided by the overridden wrapper.</param>
+    internal unsafe JObject(_jobject* o)
+    {
+      JObject_t* tmp = (JObject_t*)NativeMethods.@new(8u);
+      bool constructed = false;
+      JObject_t* created;
+      try
+      {
+        created = (tmp != null) ? NativeMethods.jni_helpers_JObject_Assign(tmp, o) : null;
+        constructed = true;
+      }
+      finally
+      {
+        if (!constructed)
+          NativeMethods.delete((void*)tmp);
+      }
+      jobj = created;
+    }
+
+    // Avoid creation of mentionless JObjects.
+    // But preserve the common base creator for the successors.
+    // The being created wrapper changes its type by the following
+    // Assign() call in the constructor body.
+    /// <exclude/>
+    protected unsafe JObject()
+    {
+      // Descendants fill jobj later through Init or Assign; until then every int conversion gives
+      // 0.
+      jobj = null;
+    }
+
+    /// <summary>
+    /// Converts ObjectOrientedJNI.JObject to int.
+    /// </summary>
+    /// <param name="o">The ObjectOrientedJNI.JObject</param>
+    /// <returns>The Java object reference number.</returns>
+    public static unsafe implicit operator int(JObject o)
+    {
+      // Both a null wrapper and an empty wrapper convert to 0.
+      if (o != null)
+      {
+        JObject_t* us = o.jobj;
+        if (us != null)
+          return NativeMethods.jni_helpers_JObject_jobject_get_val(us);
+      }
+      return 0;
+    }
+
+    /// <summary>
+    /// Assigns the reference value from a source ObjectOrientedJNI.JObject.
+    /// </summary>
+    /// <param name="o">The  source ObjectOrientedJNI.JObject.</param>
+    public unsafe void Assign(JObject o)
+    {
+      // A new native holder is allocated on every call; the previous jobj is overwritten here
+      // without being released.
+      JObject_t* tmp = (JObject_t*)NativeMethods.@new(8u);
+      bool constructed = false;
+      JObject_t* created;
+      try
+      {
+        created = (tmp != null) ? NativeMethods.jni_helpers_JObject_Assign(tmp, o.jobj) : null;
+        constructed = true;
+      }
+      finally
+      {
+        if (!constructed)
+          NativeMethods.delete((void*)tmp);
+      }
+      jobj = created;
+    }
+
+    /// <summary>
+    /// Constructs the common base of the JObject with a new OOJNI object.
+    /// </summary>
+    /// <param name="o">The newly constructed OOJNI object to be assigned.</param>
+    unsafe protected void Init(void* o)
+    {
+      // Takes the pointer as it is; ownership passes to this wrapper and it is not copied.
+      jobj = (JObject_t*)o;
+    }
+
+    /// <summary>
+    /// Disposes all resources used by this  ObjectOrientedJNI.JObject.
+    /// </summary>
+    public void Dispose()
+    {
+      // Finalization is suppressed only after the virtual Dispose(true) returns.
+      Dispose(true);
+      GC.SuppressFinalize(this);
+    }
+  }
+}

@@ -1,0 +1,58 @@
+namespace ObjectOrientedJNI.PrimitiveArrays
+{
+	/// <summary>
+	/// Class that represents an array of doubles.
+	/// </summary>
+	public partial class JDoubleArray : JArray
+	{
+		#region Conversion Operators
+		/// <summary>
+		/// Implements operator implicit cast to int. It unboxes a JDoubleArray
+		/// returning the object pointer value.
+		/// </summary>
+		/// <param name="o">JDoubleArray to unbox.</param>
+		/// <returns>The object pointer value.</returns>
+		public static implicit operator int(JDoubleArray o)
+		{
+			// Gives back the raw JNI handle; the value is valid only while this wrapper holds its
+			// reference.
+			return (int)(JObject)o;
+		}
+
+		/// <summary>
+		/// Upcasts a JDoubleArray to a new object of its base class.
+		/// </summary>
+		/// <param name="o">JDoubleArray to upcast.</param>
+		/// <returns>The JObject base object.</returns>
+		public static JObject ToJObject(JDoubleArray o)
+		{
+			// The new JObject wraps the same handle value, so the Java array is shared, not
+			// copied.
+			return new JObject((int)(JObject)o);
+		}
+
+		/// <summary>
+		/// Downcasts a JObject to a JDoubleArray object.
+		/// </summary>
+		/// <param name="o">JObject base object to downcast.</param>
+		/// <returns>A JDoubleArray derived object.</returns>
+		public static new JDoubleArray FromJObject(JObject o)
+		{
+			// The element type is not checked; a JObject that is not a double array still gets
+			// wrapped here.
+			return new JDoubleArray(o);
+		}
+		#endregion
+
+		/// <summary>
+		/// Instantiates a new JDoubleArray object from a JObject base
+		/// object.  This constructor does not verify that base object
+		/// is a valid object array, so using it to instantiate invalid 
+		/// arrays (not object arrays) is possible.
+		/// </summary>
+		/// <param name="ja">Java array to build from.</param>
+		public JDoubleArray(JObject ja) : base (ja)
+		{
+		}
+	}
+}

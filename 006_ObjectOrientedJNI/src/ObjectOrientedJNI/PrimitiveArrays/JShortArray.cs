@@ -1,0 +1,58 @@
+namespace ObjectOrientedJNI.PrimitiveArrays
+{
+	/// <summary>
+	/// Class that represents an array of Short ints.
+	/// </summary>
+	public partial class JShortArray : JArray
+	{
+		#region Conversion Operators
+		/// <summary>
+		/// Implements operator implicit cast to int. It unboxes a JShortArray
+		/// returning the object pointer value.
+		/// </summary>
+		/// <param name="o">JShortArray to unbox.</param>
+		/// <returns>The object pointer value.</returns>
+		public static implicit operator int(JShortArray o)
+		{
+			// Gives back the raw JNI handle; the value is valid only while this wrapper holds its
+			// reference.
+			return (int)(JObject)o;
+		}
+
+		/// <summary>
+		/// Upcasts a JShortArray to a new object of its base class.
+		/// </summary>
+		/// <param name="o">JShortArray to upcast.</param>
+		/// <returns>The JObject base object.</returns>
+		public static JObject ToJObject(JShortArray o)
+		{
+			// The new JObject wraps the same handle value, so the Java array is shared, not
+			// copied.
+			return new JObject((int)(JObject)o);
+		}
+
+		/// <summary>
+		/// Downcasts a JObject to a JShortArray object.
+		/// </summary>
+		/// <param name="o">JObject base object to downcast.</param>
+		/// <returns>A JShortArray derived object.</returns>
+		public static new JShortArray FromJObject(JObject o)
+		{
+			// The element type is not checked; a JObject that is not a short array still gets
+			// wrapped here.
+			return new JShortArray(o);
+		}
+		#endregion
+
+		/// <summary>
+		/// Instantiates a new JShortArray object from a JObject base
+		/// object.  This constructor does not verify that base object
+		/// is a valid object array, so using it to instantiate invalid 
+		/// arrays (not object arrays) is possible.
+		/// </summary>
+		/// <param name="ja">Java array to build from.</param>
+		public JShortArray(JObject ja) : base (ja)
+		{
+		}
+	}
+}
