@@ -24,6 +24,37 @@ namespace ObjectOrientedJNI
         }
 
         /// <summary>
+        /// Constructs the exception with a message and no Java throwable.
+        /// </summary>
+        /// <param name="message">The message.</param>
+        public JVMException(string message)
+            : base(message)
+        {
+        }
+
+        /// <summary>
+        /// Wraps the Java throwable that a JNI call left pending.
+        /// </summary>
+        internal unsafe JVMException(jni_helpers.JVMException* native, string message)
+            : base(message)
+        {
+            exception = native;
+        }
+
+        ~JVMException()
+        {
+            Dispose(false);
+        }
+
+        private unsafe void ReleaseNative()
+        {
+            jni_helpers.JVMException* native = exception;
+            exception = null;
+            if (native != null)
+                NativeMethods.jni_helpers_JVMException_delete(native);
+        }
+
+        /// <summary>
         /// Implicit conversion operator: from <c>ObjectOrientedJNI.JVMException</c> to <c>ObjectOrientedJNI.JObject</c>.
         /// </summary>
         /// <param name="o"></param>
@@ -85,6 +116,15 @@ namespace ObjectOrientedJNI
     public sealed class InitializationException : Exception, IDisposable
     {
         private unsafe jni_helpers.InitializationException* exception;
+
+        /// <summary>
+        /// Constructs the exception with a message.
+        /// </summary>
+        /// <param name="message">The message.</param>
+        public InitializationException(string message)
+            : base(message)
+        {
+        }
 
         private void DisposeManaged()
         {

@@ -40,6 +40,16 @@ namespace ObjectOrientedJNI
       GC.SuppressFinalize(this);
     }
 
+    /// <summary>
+    /// Releases the lock object.
+    /// </summary>
+    protected virtual unsafe void Dispose(bool disposing)
+    {
+      if (javaLockObject != null)
+        NativeMethods.delete(javaLockObject);
+      javaLockObject = null;
+    }
+
     #endregion // Com64Impl
   }
 }

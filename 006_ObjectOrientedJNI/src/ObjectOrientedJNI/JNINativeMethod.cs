@@ -156,6 +156,63 @@ namespace ObjectOrientedJNI
           return newTypeBuilder.CreateType();
         }
 
+        /// <summary>
+        /// The function that Java calls: an adapter made from the JNI signature that hands env, obj
+        /// and the reference arguments to the .Net method as handles valid for the call, passes the
+        /// other arguments unchanged, and turns a reference number returned for a reference type
+        /// into the reference itself.
+        /// </summary>
+        internal IntPtr Adapter()
+        {
+            MethodInfo target = del.Method;
+            Type[] targetTypes = Array.ConvertAll(target.GetParameters(), p => p.ParameterType);
+            string args = signature.Substring(1, signature.IndexOf(')') - 1);
+            bool[] isRef = new bool[targetTypes.Length];
+            isRef[0] = isRef[1] = true;
+            for (int i = 0, n = 2; i < args.Length && n < isRef.Length; n++)
+            {
+                int start = i;
+                while (args[i] == '[')
+                    i++;
+                i = (args[i] == 'L') ? args.IndexOf(';', i) + 1 : i + 1;
+                isRef[n] = (args[start] == 'L' || args[start] == '[');
+            }
+            char ret = signature[signature.IndexOf(')') + 1];
+            bool refReturn = (ret == 'L' || ret == '[');
+            Type[] types = new Type[targetTypes.Length];
+            for (int i = 0; i < types.Length; i++)
+                types[i] = isRef[i] ? typeof(IntPtr) : targetTypes[i];
+            Type returnType = refReturn ? typeof(IntPtr) : target.ReturnType;
+
+            DynamicMethod adapter = new DynamicMethod(target.Name, returnType, types, typeof(JNINativeMethod).Module, true);
+            ILGenerator il = adapter.GetILGenerator();
+            LocalBuilder mark = il.DeclareLocal(typeof(int));
+            il.Emit(OpCodes.Call, typeof(NativeMethods).GetMethod("EnterNative", BindingFlags.Static | BindingFlags.NonPublic));
+            il.Emit(OpCodes.Stloc, mark);
+            MethodInfo callHandle = typeof(NativeMethods).GetMethod("CallHandle", BindingFlags.Static | BindingFlags.NonPublic);
+            for (int i = 0; i < types.Length; i++)
+            {
+                il.Emit(OpCodes.Ldarg, (short)i);
+                if (isRef[i])
+                    il.Emit(OpCodes.Call, callHandle);
+            }
+            il.Emit(OpCodes.Call, target);
+            if (refReturn)
+                il.Emit(OpCodes.Call, typeof(NativeMethods).GetMethod("Ref", BindingFlags.Static | BindingFlags.NonPublic));
+            LocalBuilder result = returnType == typeof(void) ? null : il.DeclareLocal(returnType);
+            if (result != null)
+                il.Emit(OpCodes.Stloc, result);
+            il.Emit(OpCodes.Ldloc, mark);
+            il.Emit(OpCodes.Call, typeof(NativeMethods).GetMethod("LeaveNative", BindingFlags.Static | BindingFlags.NonPublic));
+            if (result != null)
+                il.Emit(OpCodes.Ldloc, result);
+            il.Emit(OpCodes.Ret);
+
+            Delegate function = adapter.CreateDelegate(DelegateReflectionEmit(adapter));
+            delegates.Add(function);
+            return Marshal.GetFunctionPointerForDelegate(function);
+        }
+
         internal Delegate GetDelegateFor(MethodInfo targetMethod)
         {
             return Delegate.CreateDelegate(DelegateReflectionEmit(targetMethod), targetMethod);

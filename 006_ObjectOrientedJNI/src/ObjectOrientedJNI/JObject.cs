@@ -63,6 +63,14 @@ namespace ObjectOrientedJNI
       jobj = created;
     }
 
+    /// <summary>
+    /// Constructs the wrapper from a Java object reference number.
+    /// </summary>
+    /// <param name="o">The Java object reference number.</param>
+    public unsafe JObject(int o)
+      : this((_jobject*)NativeMethods.Ref(o))
+    { }
+
     // Avoid creation of mentionless JObjects.
     // But preserve the common base creator for the successors.
     // The being created wrapper changes its type by the following
@@ -124,6 +132,51 @@ namespace ObjectOrientedJNI
     {
       // Takes the pointer as it is; ownership passes to this wrapper and it is not copied.
       jobj = (JObject_t*)o;
+    }
+
+    /// <summary>
+    /// The Java class name, as Class.getName gives it: "[I" style for arrays.
+    /// </summary>
+    public string ClassName
+    {
+      get { return NativeMethods.jni_helpers_JObject_ClassName(this); }
+    }
+
+    /// <summary>
+    /// Calls Java's toString.
+    /// </summary>
+    public string toString()
+    {
+      return NativeMethods.jni_helpers_JObject_toString(this);
+    }
+
+    /// <summary>
+    /// Creates a new local reference to the object, which a native returns to Java.
+    /// </summary>
+    /// <returns>The local reference number.</returns>
+    public int NewNativeRef()
+    {
+      return NativeMethods.jni_helpers_JObject_NewNativeRef(this);
+    }
+
+    ~JObject()
+    {
+      Dispose(false);
+    }
+
+    /// <summary>
+    /// Releases the Java reference that this wrapper holds.
+    /// </summary>
+    /// <param name="disposing">'true' when called from <see cref="Dispose()"/>.</param>
+    protected virtual unsafe void Dispose(bool disposing)
+    {
+      JObject_t* o = jobj;
+      jobj = null;
+      if (o != null)
+      {
+        NativeMethods.jni_helpers_JObject_Deallocate(o);
+        NativeMethods.delete((void*)o);
+      }
     }
 
     /// <summary>

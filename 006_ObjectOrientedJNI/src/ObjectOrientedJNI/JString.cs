@@ -28,6 +28,25 @@ namespace ObjectOrientedJNI
     { }
 
     /// <summary>
+    /// Constructs the Java string from a .Net string.
+    /// </summary>
+    /// <param name="s">The .Net string.</param>
+    public unsafe JString(string s)
+    {
+      Init(NativeMethods.jni_helpers_JString_New(s));
+    }
+
+    /// <summary>
+    /// Converts the Java string to a .Net string.
+    /// </summary>
+    /// <param name="s">The ObjectOrientedJNI.JString.</param>
+    /// <returns>The .Net string, null for a Java null.</returns>
+    public static explicit operator string(JString s)
+    {
+      return NativeMethods.jni_helpers_JString_ToString(s);
+    }
+
+    /// <summary>
     /// Constructs the string wrapper from a wrapped Java object.
     /// </summary>
     /// <param name="o">The ObjectOrientedJNI.JObject.</param>

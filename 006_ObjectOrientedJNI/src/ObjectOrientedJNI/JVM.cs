@@ -25,6 +25,19 @@ namespace ObjectOrientedJNI
     }
         
     /// <summary>
+    /// Loads JVM from a JRE of the provider and version. On Linux the JRE is the one under
+    /// JAVA_HOME, or the one of the java on the PATH; provider and version pick nothing there.
+    /// </summary>
+    /// <param name="ejre">Instance of type JREKind.</param>
+    /// <param name="strVersion">The JRE version string.</param>
+    /// <exception cref="ObjectOrientedJNI.JVMException">Thrown when JVM cannot be started.</exception>
+    [SuppressUnmanagedCodeSecurity]
+    public static void load(JREProvider ejre, string strVersion)
+    {
+      NativeMethods.jni_helpers_JVM_load((int)ejre, strVersion);
+    }
+
+    /// <summary>
     /// Loads JVM from a JRE. This method choses a JRE available in a system.
     /// </summary>
     /// <exception cref="ObjectOrientedJNI.JVMException">Thrown when JVM cannot be started.</exception>
@@ -57,6 +70,30 @@ namespace ObjectOrientedJNI
     }
         
     /// <summary>
+    /// Loads JVM from a JRE for DEBUGing: the JVM's debug agent listens on the port of this
+    /// machine.
+    /// </summary>
+    /// <param name="jreProvider">Instance of type JREKind.</param>
+    /// <param name="strVersion">The JRE version string.</param>
+    /// <param name="port">The debug port.</param>
+    /// <exception cref="ObjectOrientedJNI.JVMException">Thrown when JVM cannot be started.</exception>
+    [SuppressUnmanagedCodeSecurity]
+    public static void load_dbg(JREProvider jreProvider, string strVersion, string port)
+    {
+      NativeMethods.jni_helpers_JVM_load_dbg((int)jreProvider, strVersion, port);
+    }
+
+    /// <summary>
+    /// Loads JVM from a JRE for DEBUGing on the port. The method chooses JRE automatically.
+    /// </summary>
+    /// <param name="port">The debug port.</param>
+    /// <exception cref="ObjectOrientedJNI.JVMException">Thrown when JVM cannot be started.</exception>
+    public static void load_dbg(string port)
+    {
+      load_dbg(JREProvider.NONE, "", port);
+    }
+
+    /// <summary>
     /// Loads JVM from a JRE for DEBUGing. The method chooses JRE automatically.
     /// </summary>
     /// <exception cref="ObjectOrientedJNI.JVMException">Thrown when JVM cannot be started.</exception>
@@ -85,6 +122,16 @@ namespace ObjectOrientedJNI
       initClassPath("");
     }
         
+    /// <summary>
+    /// Adds a path to the class path of the JVM to be loaded.
+    /// </summary>
+    /// <param name="path">The class path entry.</param>
+    [SuppressUnmanagedCodeSecurity]
+    public static void initClassPath(string path)
+    {
+      NativeMethods.jni_helpers_JVM_initClassPath(path);
+    }
+
     /// <summary>
     /// Clears JVM's assigned class path.
     /// </summary>

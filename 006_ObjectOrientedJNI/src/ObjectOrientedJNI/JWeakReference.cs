@@ -34,6 +34,22 @@ namespace ObjectOrientedJNI
     }
 
     /// <summary>
+    /// Constructs a weak reference to the object; its number is the weak reference's.
+    /// </summary>
+    /// <param name="o">The object to refer to.</param>
+    public unsafe JWeakReference(JObject o)
+      : base(0)
+    {
+      wr = (_jobject*)NativeMethods.jni_helpers_NewWeakGlobalRef(o);
+    }
+
+    private unsafe void ReleaseNative()
+    {
+      NativeMethods.jni_helpers_DeleteWeakGlobalRef((int)wr);
+      wr = null;
+    }
+
+    /// <summary>
     /// Dereferences the weak reference.
     /// </summary>
     /// <returns>Returns the source object from the weak reference.</returns>

@@ -54,5 +54,21 @@ namespace ObjectOrientedJNI.PrimitiveArrays
 		public JDoubleArray(JObject ja) : base (ja)
 		{
 		}
+
+		/// <summary>
+		/// Creates a new Java array of the given dimensions.
+		/// </summary>
+		/// <param name="dims">The length of each dimension.</param>
+		public JDoubleArray(int[] dims) : base (dims)
+		{
+		}
+
+		/// <summary>
+		/// Creates the Java array for the dimensions.
+		/// </summary>
+		protected override JObject CreateArray(int[] dim)
+		{
+			return NewArray(dim, "D");
+		}
 	}
 }

@@ -137,5 +137,34 @@ namespace ObjectOrientedJNI.PrimitiveArrays
 					base.Dispose(true);
 			}
 		}
+
+		/// <summary>
+		/// Creates a new Java array of the given dimensions.
+		/// </summary>
+		/// <param name="dims">The length of each dimension.</param>
+		public JObjectArray(int[] dims) : base (dims)
+		{
+		}
+
+		/// <summary>
+		/// Creates the Java array for the dimensions.
+		/// </summary>
+		protected override JObject CreateArray(int[] dim)
+		{
+			return NewArray(dim, "Ljava/lang/Object;");
+		}
+
+		/// <summary>
+		/// The element at the index.
+		/// </summary>
+		public JObject this[int index]
+		{
+			get { return JNIEnvHelper.GetObjectArrayElement(this, index); }
+			set
+			{
+				NativeMethods.jni_helpers_SetObjectArrayElement(this, index, value);
+				JNIEnvHelper.ExceptionCheck();
+			}
+		}
 	}
 }

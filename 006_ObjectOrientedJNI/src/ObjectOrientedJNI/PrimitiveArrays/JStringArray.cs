@@ -54,5 +54,38 @@ namespace ObjectOrientedJNI.PrimitiveArrays
 		public JStringArray(JObject ja) : base (ja)
 		{
 		}
+
+		/// <summary>
+		/// Creates a new Java array of the given dimensions.
+		/// </summary>
+		/// <param name="dims">The length of each dimension.</param>
+		public JStringArray(int[] dims) : base (dims)
+		{
+		}
+
+		/// <summary>
+		/// Creates the Java array for the dimensions.
+		/// </summary>
+		protected override JObject CreateArray(int[] dim)
+		{
+			return NewArray(dim, "Ljava/lang/String;");
+		}
+
+		/// <summary>
+		/// The string at the index.
+		/// </summary>
+		public JString this[int index]
+		{
+			get
+			{
+				using (JObject element = JNIEnvHelper.GetObjectArrayElement(this, index))
+					return new JString(element);
+			}
+			set
+			{
+				NativeMethods.jni_helpers_SetObjectArrayElement(this, index, value);
+				JNIEnvHelper.ExceptionCheck();
+			}
+		}
 	}
 }
