@@ -6,6 +6,10 @@ namespace ObjectOrientedJNI_JSL {
         /// </summary>
         public static ObjectOrientedJNI.JClass clazz;
 
+        static JNIHelloWord() {
+            clazz = ObjectOrientedJNI.JNIEnvHelper.FindClass("JNIHelloWord");
+        }
+
         #region Constructors
         // JNIHelloWord.dll
 

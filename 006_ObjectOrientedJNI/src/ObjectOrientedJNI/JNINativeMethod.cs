@@ -105,9 +105,8 @@ namespace ObjectOrientedJNI
 
         internal Type DelegateReflectionEmit(MethodInfo targetMethod)
         {   
-          // The type name comes from the method name alone, so two methods with the same name both
-          // define "DelegateTypeFor"+name in the one module.
-          TypeBuilder newTypeBuilder = modbuilder.DefineType ("DelegateTypeFor"+targetMethod.Name, TypeAttributes.Public | 
+          // Each type gets a name of its own: a method can be given several delegate types.
+          TypeBuilder newTypeBuilder = modbuilder.DefineType ("DelegateTypeFor"+targetMethod.Name+Guid.NewGuid().ToString("N"), TypeAttributes.Public | 
                                                                                                           TypeAttributes.Sealed | 
                                                                                                           TypeAttributes.AutoClass, typeof(MulticastDelegate)); 
 
