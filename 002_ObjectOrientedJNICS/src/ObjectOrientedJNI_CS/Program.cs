@@ -16,6 +16,7 @@ namespace ObjectOrientedJNI_CS
         "PrintMessage()V", "PrintMessage(I)I", "PrintMessage(Ljava/lang/Object;I)Ljava/lang/Object;",
         "PrintMessage(Ljava/lang/Object;J)Ljava/lang/Object;", "PrintMessageStatic()Ljava/lang/Object;",
         "PrintMessageStatic(I)V", "PrintMessageStatic(Ljava/lang/String;)I");
+      JavaStart.Register(FrameWindow.clazz, typeof(FrameWindowJNINatives), "create()I", "dispose(I)V");
     }
 
     public static void Main(string[] args)

@@ -19,6 +19,10 @@ namespace ObjectOrientedJNI
         /// Window associated with Java container handle.
         /// </summary>
         private JavaNativeWindow javawindow;
+        /// <summary>
+        /// Windows Forms runs on X11 (Mono on Linux).
+        /// </summary>
+        private static readonly bool x11 = Environment.OSVersion.Platform == PlatformID.Unix;
         #endregion
 
 		#region MethodComponents
@@ -62,6 +66,14 @@ namespace ObjectOrientedJNI
                 this.hwnd = new IntPtr(JNIEnvHelper.GetWindowHandleFromComponent(o));
                 this.javawindow = new JavaNativeWindow(this.hwnd, this);
                 InitializeComponent();
+                addComponents();
+                // Sized to the Java component, then its window is created inside the Java window.
+                JClass component = JNIEnvHelper.FindClass("java/awt/Component");
+                this.Size = new Size(JNIEnvHelper.CallIntMethod(o, JNIEnvHelper.GetMethodID(component, "getWidth", "()I")),
+                    JNIEnvHelper.CallIntMethod(o, JNIEnvHelper.GetMethodID(component, "getHeight", "()I")));
+                CreateControl();
+                if (x11)
+                    NativeMethods.jni_helpers_ReparentWindow(Handle, hwnd);
                 isOk = true;
             }
             finally
@@ -102,11 +114,32 @@ namespace ObjectOrientedJNI
             { 
                 CreateParams cp = base.CreateParams;
                 // The parent is read only when the window handle is created, so a hwnd changed
-                // after that point has no effect.
-                cp.Parent = hwnd;
+                // after that point has no effect. On X11 Mono cannot take a window that it did not
+                // create as parent: the window is moved into it once created.
+                if (!x11)
+                    cp.Parent = hwnd;
                 return cp; 
             } 
         } 
+
+        /// <summary>
+        /// On X11 a click does not focus a control that has no form, and the Java window keeps the
+        /// keyboard: on a click in the frame the clicked control is focused and the frame's window
+        /// takes the keyboard.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            // WM_PARENTNOTIFY of a WM_LBUTTONDOWN in a child.
+            if (x11 && m.Msg == 0x210 && (m.WParam.ToInt32() & 0xffff) == 0x201)
+            {
+                Control clicked = this;
+                for (Control child; (child = clicked.GetChildAtPoint(clicked.PointToClient(MousePosition))) != null; )
+                    clicked = child;
+                clicked.Focus();
+                NativeMethods.jni_helpers_SetInputFocus(Handle);
+            }
+            base.WndProc(ref m);
+        }
 
         /// <summary>
         /// Allows components to be added.
@@ -132,6 +165,12 @@ namespace ObjectOrientedJNI
 
         protected override void Dispose( bool disposing )
         {
+            // Mono serves a window only on the thread that created it, which disposes it too.
+            if( disposing && x11 && InvokeRequired )
+            {
+                Invoke(new MethodInvoker(Dispose));
+                return;
+            }
             if( disposing )
             {
                 try

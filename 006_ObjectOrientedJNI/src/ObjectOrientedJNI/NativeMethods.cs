@@ -60,6 +60,8 @@ internal static unsafe class NativeMethods
   private static extern int XReparentWindow(IntPtr display, IntPtr window, IntPtr parent, int x, int y);
   [DllImport("libX11.so.6")]
   private static extern int XFlush(IntPtr display);
+  [DllImport("libX11.so.6")]
+  private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
 
   private static IntPtr vm;
   private static string javaHome;
@@ -832,6 +834,15 @@ internal static unsafe class NativeMethods
     if (display == IntPtr.Zero)
       display = XOpenDisplay(IntPtr.Zero);
     XReparentWindow(display, window, parent, 0, 0);
+    XFlush(display);
+  }
+
+  /// <summary>
+  /// Gives the keyboard to an X window.
+  /// </summary>
+  internal static void jni_helpers_SetInputFocus(IntPtr window)
+  {
+    XSetInputFocus(display, window, 2, IntPtr.Zero);
     XFlush(display);
   }
   #endregion
