@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ObjectOrientedJNI;
-using ObjectOrientedJNI.java.awt;
 using WPFControls;
 using System.Threading;
 namespace ObjectOrientedJNIInterop.com.oojni

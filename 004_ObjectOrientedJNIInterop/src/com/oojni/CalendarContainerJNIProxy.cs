@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using ObjectOrientedJNI;
-using ObjectOrientedJNI.java.awt;
 using WPFControls;
 namespace ObjectOrientedJNIInterop.com.oojni
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ObjectOrientedJNI;
-using ObjectOrientedJNI.java.awt;
 namespace ObjectOrientedJNIInterop.com.oojni
 {
 	/// <summary>

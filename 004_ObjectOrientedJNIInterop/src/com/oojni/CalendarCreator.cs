@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Windows.Threading;
 using ObjectOrientedJNI;
-using ObjectOrientedJNI.java.awt;
 using WPFControls;
 namespace ObjectOrientedJNIInterop.com.oojni
 {
@@ -37,6 +36,9 @@ namespace ObjectOrientedJNIInterop.com.oojni
 			// Must come after control is assigned, because create() reads Control as soon as the
 			// wait ends.
 			autoEvent.Set();
+			// This thread serves the control's window until the control is disposed.
+			control.Disposed += delegate { System.Windows.Forms.Application.ExitThread(); };
+			System.Windows.Forms.Application.Run();
 		}
 	}
 }

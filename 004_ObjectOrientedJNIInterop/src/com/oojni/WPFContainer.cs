@@ -1,5 +1,4 @@
 using ObjectOrientedJNI;
-using ObjectOrientedJNI.java.awt;
 namespace ObjectOrientedJNIInterop.com.oojni
 {
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ObjectOrientedJNI;
-using ObjectOrientedJNI.java.awt;
 using WPFControls;
 using System.Threading;
 namespace ObjectOrientedJNIInterop.com.oojni
@@ -45,6 +44,8 @@ namespace ObjectOrientedJNIInterop.com.oojni
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.Start();
 		    wpfCreator.autoEvent.WaitOne();
+			if (wpfCreator.error != null)
+				throw wpfCreator.error;
 			GlobalReference gr = new GlobalReference(wpfCreator.Control, true);
 			return ((IntPtr)gr.Reference).ToInt32();
 		}

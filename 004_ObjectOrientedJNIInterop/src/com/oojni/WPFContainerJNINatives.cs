@@ -1,6 +1,5 @@
 using System;
 using ObjectOrientedJNI;
-using ObjectOrientedJNI.java.awt;
 namespace ObjectOrientedJNIInterop.com.oojni
 {
 	/// <summary>

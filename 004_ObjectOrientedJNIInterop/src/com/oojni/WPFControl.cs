@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows;
 using System.Windows.Forms;
 using ObjectOrientedJNI;
-using ObjectOrientedJNI.java.awt;
 using ObjectOrientedJNIInterop.java.awt;
 using WPFControls;
 namespace ObjectOrientedJNIInterop.com.oojni

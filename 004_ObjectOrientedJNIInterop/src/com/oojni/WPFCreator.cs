@@ -1,7 +1,6 @@
 using System.Threading;
 using System.Windows.Threading;
 using ObjectOrientedJNI;
-using ObjectOrientedJNI.java.awt;
 using WPFControls;
 namespace ObjectOrientedJNIInterop.com.oojni
 {
@@ -24,12 +23,31 @@ namespace ObjectOrientedJNIInterop.com.oojni
 				return control;
 			}
 		}
+		/// <summary>
+		/// Why the control could not be created, e.g. where WPF is missing; create() throws it.
+		/// </summary>
+		public System.Exception error = null;
 		public void Create()
+		{
+			try
+			{
+				CreateControl();
+			}
+			catch (System.Exception e)
+			{
+				error = e;
+				autoEvent.Set();
+			}
+		}
+		private void CreateControl()
 		{
 			control = new WPFControl(parent);	
 			// Must come after control is assigned, because create() reads Control as soon as the
 			// wait ends.
 			autoEvent.Set();
+			// This thread serves the control's window until the control is disposed.
+			control.Disposed += delegate { System.Windows.Forms.Application.ExitThread(); };
+			System.Windows.Forms.Application.Run();
 		}
 	}
 }
