@@ -11,7 +11,7 @@ using ObjectOrientedJNI.PrimitiveArrays;
 /// registers the natives that the program implements, runs the main of the Java class named on
 /// the command line and ends when the Java program is done.
 /// </summary>
-public static class JavaStart
+internal static class JavaStart
 {
   /// <summary>
   /// Loads the JVM with the Java classes that the build puts beside the program.

@@ -7,8 +7,8 @@ import java.awt.event.WindowEvent;
  * once the window's native window exists, and dispose(handle) disposes it when the window closes.
  */
 public class FrameWindow extends Frame {
-    private native int create();
-    private native void dispose(int handle);
+    native int create();
+    native void dispose(int handle);
 
     private int handle;
 

@@ -37,8 +37,11 @@ namespace ObjectOrientedJNIInterop.com.oojni
 			// wait ends.
 			autoEvent.Set();
 			// This thread serves the control's window until the control is disposed.
-			control.Disposed += delegate { System.Windows.Forms.Application.ExitThread(); };
-			System.Windows.Forms.Application.Run();
+			while (!control.IsDisposed)
+			{
+				System.Windows.Forms.Application.DoEvents();
+				Thread.Sleep(10);
+			}
 		}
 	}
 }
