@@ -84,4 +84,24 @@ public class ArraysTests
     }
     Assert.Throws<JVMException>(() => JNIEnvHelper.FindClass("Hidden"));
   }
+
+  [Fact]
+  public void TraceRefCountWritesALineAsReferencesComeAndGo()
+  {
+    StringWriter lines = new StringWriter();
+    TextWriter console = Console.Out;
+    Console.SetOut(lines);
+    try
+    {
+      JNIEnvHelper.TraceRefCount(true);
+      new JString("traced").Dispose();
+    }
+    finally
+    {
+      JNIEnvHelper.TraceRefCount(false);
+      Console.SetOut(console);
+    }
+    Assert.Contains("NewGlobalRef", lines.ToString());
+    Assert.Contains("DeleteGlobalRef", lines.ToString());
+  }
 }
