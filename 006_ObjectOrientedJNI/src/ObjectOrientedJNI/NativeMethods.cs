@@ -38,7 +38,7 @@ internal static unsafe class NativeMethods
   private const int FindClass = 6, ThrowNew = 14, ExceptionOccurred = 15, ExceptionClear = 17,
     NewGlobalRef = 21, DeleteGlobalRef = 22, DeleteLocalRef = 23, NewLocalRef = 25,
     GetObjectClass = 31, IsInstanceOf = 32, GetMethodID = 33, CallObjectMethodA = 36, CallIntMethodA = 51,
-    GetStaticMethodID = 113, CallStaticVoidMethodA = 143, NewString = 163, GetStringLength = 164,
+    GetStaticMethodID = 113, CallStaticObjectMethodA = 116, CallStaticVoidMethodA = 143, NewString = 163, GetStringLength = 164,
     GetStringChars = 165, ReleaseStringChars = 166, GetArrayLength = 171, NewObjectArray = 172,
     GetObjectArrayElement = 173, SetObjectArrayElement = 174, NewBooleanArray = 175,
     GetBooleanArrayRegion = 199, SetBooleanArrayRegion = 207, RegisterNatives = 215,
@@ -459,12 +459,20 @@ internal static unsafe class NativeMethods
   {
     int h = *(int*)o;
     *(int*)o = 0;
-    if (h == 0 || vm == IntPtr.Zero)
+    Release(h, DeleteGlobalRef, "DeleteGlobalRef");
+  }
+
+  /// <summary>
+  /// Frees a handle and deletes its reference through the JNI slot given.
+  /// </summary>
+  private static void Release(int handle, int slot, string what)
+  {
+    if (handle == 0 || vm == IntPtr.Zero)
       return;
-    IntPtr global = FreeHandle(h);
-    Trace("DeleteGlobalRef", global);
+    IntPtr reference = FreeHandle(handle);
+    Trace(what, reference);
     IntPtr e = Env();
-    ((delegate* unmanaged[Cdecl]<IntPtr, IntPtr, void>)Fn(e, DeleteGlobalRef))(e, global);
+    ((delegate* unmanaged[Cdecl]<IntPtr, IntPtr, void>)Fn(e, slot))(e, reference);
   }
 
   /// <summary>
@@ -548,12 +556,7 @@ internal static unsafe class NativeMethods
 
   internal static void jni_helpers_DeleteWeakGlobalRef(int weak)
   {
-    if (weak == 0 || vm == IntPtr.Zero)
-      return;
-    IntPtr w = FreeHandle(weak);
-    Trace("DeleteWeakGlobalRef", w);
-    IntPtr e = Env();
-    ((delegate* unmanaged[Cdecl]<IntPtr, IntPtr, void>)Fn(e, DeleteWeakGlobalRef))(e, w);
+    Release(weak, DeleteWeakGlobalRef, "DeleteWeakGlobalRef");
   }
   #endregion
 
@@ -707,7 +710,7 @@ internal static unsafe class NativeMethods
     IntPtr e = Env();
     IntPtr c = FindClassLocal(clazz);
     IntPtr id = MethodID(c, name, signature, true);
-    IntPtr result = ((delegate* unmanaged[Cdecl]<IntPtr, IntPtr, IntPtr, IntPtr*, IntPtr>)Fn(e, 116))(e, c, id, null);
+    IntPtr result = ((delegate* unmanaged[Cdecl]<IntPtr, IntPtr, IntPtr, IntPtr*, IntPtr>)Fn(e, CallStaticObjectMethodA))(e, c, id, null);
     DeleteLocal(c);
     return result;
   }
