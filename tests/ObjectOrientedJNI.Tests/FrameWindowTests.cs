@@ -31,7 +31,13 @@ public class FrameWindowTests
       MyEmeddedFrame panel = (MyEmeddedFrame)new GlobalReference(handle).Object;
       Assert.Single(panel.Controls.OfType<RichTextBox>());
       Assert.Equal(".NET &Button", panel.Controls.OfType<Button>().Single().Text);
-      Assert.True(X11.IsInside(panel.Handle, new IntPtr(JNIEnvHelper.GetWindowHandleFromComponent(window))));
+      IntPtr javaWindow = new IntPtr(JNIEnvHelper.GetWindowHandleFromComponent(window));
+      Assert.True(X11.IsInside(panel.Handle, javaWindow));
+      using (EmbeddedFrame fromHandle = new EmbeddedFrame(javaWindow))
+      {
+        fromHandle.CreateControl();
+        Assert.True(X11.IsInside(fromHandle.Handle, javaWindow));
+      }
 
       Java.Call("dispose", "(LFrameWindow;Ljava/lang/String;)V", window, new JString(handle.ToString()));
       Assert.True(panel.IsDisposed);

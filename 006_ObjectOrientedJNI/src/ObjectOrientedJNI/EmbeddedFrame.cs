@@ -72,8 +72,6 @@ namespace ObjectOrientedJNI
                 this.Size = new Size(JNIEnvHelper.CallIntMethod(o, JNIEnvHelper.GetMethodID(component, "getWidth", "()I")),
                     JNIEnvHelper.CallIntMethod(o, JNIEnvHelper.GetMethodID(component, "getHeight", "()I")));
                 CreateControl();
-                if (x11)
-                    NativeMethods.jni_helpers_ReparentWindow(Handle, hwnd);
                 isOk = true;
             }
             finally
@@ -121,6 +119,17 @@ namespace ObjectOrientedJNI
                 return cp; 
             } 
         } 
+
+        /// <summary>
+        /// On X11 Mono cannot create the window inside the Java window: it is moved there once
+        /// created.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            if (x11 && hwnd != IntPtr.Zero)
+                NativeMethods.jni_helpers_ReparentWindow(Handle, hwnd);
+            base.OnHandleCreated(e);
+        }
 
         /// <summary>
         /// On X11 a click does not focus a control that has no form, and the Java window keeps the
