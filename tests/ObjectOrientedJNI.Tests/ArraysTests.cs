@@ -72,11 +72,19 @@ public class ArraysTests
   public void CustomClassLoaderFindsClassesOutsideTheClassPathUntilDeinit()
   {
     Assert.Throws<JVMException>(() => JNIEnvHelper.FindClass("Hidden"));
+    // A String is no class loader: nothing is set, and nothing is left pending.
+    Assert.False(CustomClassLoader.Init(JNIEnvHelper.FindClass("java/lang/String"), new JString("x")));
+    Assert.Equal("class java.lang.Thread", JNIEnvHelper.FindClass("java/lang/Thread").toString());
     Java.Call("urlLoader", "(Ljava/lang/String;)V", new JString(Path.Combine(Java.Folder, "hidden")));
     Assert.True(CustomClassLoader.Init(JNIEnvHelper.FindClass("java/net/URLClassLoader"), Java.Taken));
     try
     {
       Assert.Equal("class Hidden", JNIEnvHelper.FindClass("Hidden").toString());
+      Assert.Equal("class [LHidden;", JNIEnvHelper.FindClass("[LHidden;").toString());
+      int[,] values = { { 1, 2 }, { 3, 4 } };
+      JArray array = values;
+      Assert.Equal("[[I", array.ClassName);
+      Assert.Equal(values, (int[,])(Array)array);
     }
     finally
     {

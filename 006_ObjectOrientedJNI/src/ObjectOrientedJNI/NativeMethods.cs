@@ -210,9 +210,14 @@ internal static unsafe class NativeMethods
     if (classLoader != IntPtr.Zero)
     {
       IntPtr jname = NewStringLocal(name.Replace('/', '.'));
-      IntPtr* args = stackalloc IntPtr[1];
+      IntPtr* args = stackalloc IntPtr[3];
       args[0] = jname;
-      IntPtr found = ((delegate* unmanaged[Cdecl]<IntPtr, IntPtr, IntPtr, IntPtr*, IntPtr>)Fn(e, CallObjectMethodA))(e, classLoader, loadClass, args);
+      args[1] = IntPtr.Zero;
+      args[2] = classLoader;
+      // loadClass takes no array names: Class.forName(name, false, loader) does.
+      IntPtr found = name.StartsWith("[")
+        ? CallStaticObject("java/lang/Class", "forName", "(Ljava/lang/String;ZLjava/lang/ClassLoader;)Ljava/lang/Class;", args)
+        : ((delegate* unmanaged[Cdecl]<IntPtr, IntPtr, IntPtr, IntPtr*, IntPtr>)Fn(e, CallObjectMethodA))(e, classLoader, loadClass, args);
       DeleteLocal(jname);
       return found;
     }
@@ -322,7 +327,7 @@ internal static unsafe class NativeMethods
 
   /// <summary>
   /// Starts the JVM of the JRE under JAVA_HOME, or of the java on the PATH, with the class path
-  /// and the collected options. The provider and version pick a JRE on Windows only.
+  /// and the collected options. The provider and version are not used.
   /// </summary>
   internal static void jni_helpers_JVM_load(int provider, string version)
   {
@@ -665,7 +670,7 @@ internal static unsafe class NativeMethods
 
   internal static bool jni_helpers_CustomClassLoader_Init()
   {
-    IntPtr thread = CallStaticObject("java/lang/Thread", "currentThread", "()Ljava/lang/Thread;");
+    IntPtr thread = CallStaticObject("java/lang/Thread", "currentThread", "()Ljava/lang/Thread;", null);
     IntPtr loader = CallObject(thread, "java/lang/Thread", "getContextClassLoader", "()Ljava/lang/ClassLoader;");
     DeleteLocal(thread);
     IntPtr clazz = FindClassLocal("java/lang/ClassLoader");
@@ -688,7 +693,11 @@ internal static unsafe class NativeMethods
       return false;
     IntPtr id = MethodID(clazz, "loadClass", "(Ljava/lang/String;)Ljava/lang/Class;", false);
     if (id == IntPtr.Zero)
+    {
+      // The lookup's NoSuchMethodError is not left for the next call.
+      ((delegate* unmanaged[Cdecl]<IntPtr, void>)Fn(e, ExceptionClear))(e);
       return false;
+    }
     jni_helpers_CustomClassLoader_Deinit();
     loadClass = id;
     classLoader = Local(NewGlobalRef, loader);
@@ -705,12 +714,12 @@ internal static unsafe class NativeMethods
     }
   }
 
-  private static IntPtr CallStaticObject(string clazz, string name, string signature)
+  private static IntPtr CallStaticObject(string clazz, string name, string signature, IntPtr* args)
   {
     IntPtr e = Env();
     IntPtr c = FindClassLocal(clazz);
     IntPtr id = MethodID(c, name, signature, true);
-    IntPtr result = ((delegate* unmanaged[Cdecl]<IntPtr, IntPtr, IntPtr, IntPtr*, IntPtr>)Fn(e, CallStaticObjectMethodA))(e, c, id, null);
+    IntPtr result = ((delegate* unmanaged[Cdecl]<IntPtr, IntPtr, IntPtr, IntPtr*, IntPtr>)Fn(e, CallStaticObjectMethodA))(e, c, id, args);
     DeleteLocal(c);
     return result;
   }
@@ -834,9 +843,7 @@ internal static unsafe class NativeMethods
   /// </summary>
   internal static void jni_helpers_ReparentWindow(IntPtr window, IntPtr parent)
   {
-    if (display == IntPtr.Zero)
-      display = XOpenDisplay(IntPtr.Zero);
-    XReparentWindow(display, window, parent, 0, 0);
+    XReparentWindow(Display(), window, parent, 0, 0);
     XFlush(display);
   }
 
@@ -845,8 +852,15 @@ internal static unsafe class NativeMethods
   /// </summary>
   internal static void jni_helpers_SetInputFocus(IntPtr window)
   {
-    XSetInputFocus(display, window, 2, IntPtr.Zero);
+    XSetInputFocus(Display(), window, 2, IntPtr.Zero);
     XFlush(display);
+  }
+
+  private static IntPtr Display()
+  {
+    if (display == IntPtr.Zero)
+      display = XOpenDisplay(IntPtr.Zero);
+    return display;
   }
   #endregion
 }
