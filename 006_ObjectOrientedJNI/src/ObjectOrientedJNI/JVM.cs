@@ -25,8 +25,8 @@ namespace ObjectOrientedJNI
     }
         
     /// <summary>
-    /// Loads JVM from a JRE of the provider and version. On Linux the JRE is the one under
-    /// JAVA_HOME, or the one of the java on the PATH; provider and version pick nothing there.
+    /// Loads JVM from the JRE under JAVA_HOME, or the one of the java on the PATH; provider and
+    /// version are not used.
     /// </summary>
     /// <param name="ejre">Instance of type JREKind.</param>
     /// <param name="strVersion">The JRE version string.</param>
