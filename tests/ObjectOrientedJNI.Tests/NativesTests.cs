@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using ObjectOrientedJNI;
 using Xunit;
 
@@ -42,6 +43,19 @@ public class NativesTests
     Assert.Equal("Only static method can implement Java natives",
       Assert.Throws<JVMException>(() => new JNINativeMethod("x", "()V", typeof(string).GetMethod("Trim", Type.EmptyTypes))).Message);
     Assert.Equal("Null Delegator", Assert.Throws<JVMException>(() => new JNINativeMethod("x", "()V", (Delegate)null)).Message);
+  }
+
+  [Fact]
+  public void JNINativeMethodKeepsTheDelegateOfItsFunctionPointerAlive()
+  {
+    WeakReference del = null;
+    Thread entry = new Thread(() => del = new WeakReference(new JNINativeMethod("take", "(Ljava/lang/Object;)V", typeof(Java).GetMethod("Take")).del));
+    entry.Start();
+    entry.Join();
+    GC.Collect();
+    GC.WaitForPendingFinalizers();
+    GC.Collect();
+    Assert.True(del.IsAlive);
   }
 
   [Fact]

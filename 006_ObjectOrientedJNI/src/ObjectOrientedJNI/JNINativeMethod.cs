@@ -63,10 +63,10 @@ namespace ObjectOrientedJNI
                 throw new JVMException("Null Delegator");
             }
 
-            // Only entries with an empty name or signature are kept in the static list; otherwise
-            // this instance holds the delegate alive.
-            if( name.Length == 0 ||
-                signature.Length == 0)
+            // Entries that name a Java native are kept in the static list, so their function
+            // pointer stays valid after the entry is dropped.
+            if( name.Length != 0 &&
+                signature.Length != 0)
             {
               delegates.Add(del);
             }
