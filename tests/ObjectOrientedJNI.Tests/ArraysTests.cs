@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using ObjectOrientedJNI;
 using ObjectOrientedJNI.PrimitiveArrays;
 using Xunit;
@@ -48,6 +49,15 @@ public class ArraysTests
     Assert.False(JArray.IsArray(text));
     Assert.Equal(JArrayType._JInt, JArray.GetArrayType(ints));
     Assert.Equal(JArrayType._JUnknown, JArray.GetArrayType(text));
+    // A StringBuilder array is an object array, not a string array.
+    Java.Call("builders", "()V");
+    Assert.Equal(JArrayType._JObject, JArray.GetArrayType(Java.Taken));
+    Assert.Equal(JArrayType._JObject, JArray.FromJObject(Java.Taken).ArrayType);
+    Assert.Equal("built", ((JObject[])(Array)JArray.FromJObject(Java.Taken))[0].toString());
+    // An object array's element type: the class for objects, the code for primitives.
+    FieldInfo type = typeof(JObjectArray).GetField("type", BindingFlags.NonPublic | BindingFlags.Instance);
+    Assert.Equal("java/lang/String", type.GetValue(new JObjectArray((JArray)new[] { "a" })));
+    Assert.Equal("I", type.GetValue(new JObjectArray((JArray)new int[1, 1])));
   }
 
   [Fact]

@@ -37,6 +37,10 @@ public class Probe {
         take(new double[][] {{1.5, 2.5, 3.5}, {4.5, 5.5, 6.5}});
     }
 
+    static void builders() {
+        take(new StringBuilder[] {new StringBuilder("built")});
+    }
+
     static void bump(ByteBuffer buffer) {
         for (int i = 0; i < buffer.capacity(); i++) {
             buffer.put(i, (byte) (buffer.get(i) + 1));

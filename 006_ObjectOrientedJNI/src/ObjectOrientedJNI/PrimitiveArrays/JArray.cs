@@ -135,9 +135,9 @@ namespace ObjectOrientedJNI.PrimitiveArrays
 								// Dots are turned into slashes so that both the "java.lang.String"
 								// and "java/lang/String" spellings match the test below.
 								className = className.Replace('.', '/');
-								// This is a substring test, so any class name that contains
-								// "java/lang/String" also counts as a string array.
-								if(className.IndexOf("java/lang/String", 0) != -1)
+								// Only java/lang/String itself counts as a string array, not
+								// StringBuffer or StringBuilder.
+								if(className == "Ljava/lang/String;")
 									ret = JArrayType._JString;
 								else
 									ret = JArrayType._JObject;
@@ -196,7 +196,7 @@ namespace ObjectOrientedJNI.PrimitiveArrays
 				{
 					case 'L':
 						thisClass = thisClass.Replace('.', '/');
-						if(thisClass.IndexOf("java/lang/String", 0) != -1)
+						if(thisClass == "Ljava/lang/String;")
 						{
 							this.arrayType = JArrayType._JString;
 							isOk = true;
@@ -342,9 +342,8 @@ namespace ObjectOrientedJNI.PrimitiveArrays
 						len = Mangle(
 							JNIEnvHelper.GetObjectArrayElement(arry, i), 
 							list);
-						// A mindim of 0 means nothing has been seen yet. A leaf of length 0
-						// therefore does not pin the minimum; the next leaf replaces it.
-						if(mindim == 0)
+						// The first leaf sets the minimum, even when it is empty.
+						if(i == 0)
 							mindim = len;
 						else
 							mindim = 

@@ -84,9 +84,15 @@ namespace ObjectOrientedJNI.PrimitiveArrays
 					// Keeps the text after the first space. When there is no space, IndexOf gives
 					// -1 and the whole string is kept.
 					um = um.Substring(um.IndexOf(' ') + 1, um.Length - (um.IndexOf(' ') + 1));
-					// A class object that has a name always returns here, so the switch below runs
-					// only when the class handle is null or its name is empty.
-					this.type = um;
+					// Keeps the element type: "[[Ljava/lang/String;" gives "Ljava/lang/String;",
+					// "[[I" gives "I".
+					um = um.Substring(um.LastIndexOf('[') + 1);
+				}
+				// An object element type returns here as its class name; primitive ones, and a
+				// null class handle, go through the switch below.
+				if(um.StartsWith("L"))
+				{
+					this.type = um.Substring(1, um.Length - 2);
 					isOk = true;
 					return;
 				}
