@@ -68,6 +68,7 @@ public class ArraysTests
     Assert.Equal(4ul, buffer.Capacity);
     Java.Call("bump", "(Ljava/nio/ByteBuffer;)V", buffer);
     Assert.Equal(new byte[] { 2, 3, 4, 5 }, bytes);
+    Assert.Equal(2, buffer.Stream.ReadByte());
   }
 
   [Fact]

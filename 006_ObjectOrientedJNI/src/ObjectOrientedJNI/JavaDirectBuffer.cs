@@ -34,7 +34,7 @@ namespace ObjectOrientedJNI
           (byte*)NativeMethods.jni_helpers_GetDirectBufferAddress((int)buf),
           NativeMethods.jni_helpers_GetDirectBufferCapacity((int)buf),
           NativeMethods.jni_helpers_GetDirectBufferCapacity((int)buf),
-          FileAccess.Write);
+          FileAccess.ReadWrite);
       }
       Assign(buf);
     }
@@ -53,7 +53,8 @@ namespace ObjectOrientedJNI
       if (local != null)
         NativeMethods.jni_helpers_DeleteLocalRef(local);
       Assign(wrapper);
-      stream = new UnmanagedMemoryStream((byte*)handle.AddrOfPinnedObject().ToPointer(), length, length, FileAccess.Write);
+      wrapper.Dispose();
+      stream = new UnmanagedMemoryStream((byte*)handle.AddrOfPinnedObject().ToPointer(), length, length, FileAccess.ReadWrite);
     }
 
     private JavaDirectBuffer()
@@ -151,6 +152,7 @@ namespace ObjectOrientedJNI
         JObject wrapper = new JObject(local);
         NativeMethods.jni_helpers_DeleteLocalRef(local);
         result = new JavaDirectBuffer(wrapper);
+        wrapper.Dispose();
       }
       return result;
     }
