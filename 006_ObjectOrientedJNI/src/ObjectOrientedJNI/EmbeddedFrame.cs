@@ -158,8 +158,9 @@ namespace ObjectOrientedJNI
         }
         private void destroy()
         {
-            // Only the reference is dropped; the handle assigned to the JavaNativeWindow is not
-            // released here.
+            // The Java window handle is released, so the wrapper stops receiving its messages.
+            if (javawindow != null)
+                javawindow.Dispose();
             javawindow = null;
         }
         private void destroy2()
@@ -232,6 +233,7 @@ namespace ObjectOrientedJNI
             }
             private void destroy()
             {
+                this.ReleaseHandle();
                 this.child = null;
             }
             private void destroy2()

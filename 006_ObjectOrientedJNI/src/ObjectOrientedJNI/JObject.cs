@@ -106,8 +106,8 @@ namespace ObjectOrientedJNI
     /// <param name="o">The  source ObjectOrientedJNI.JObject.</param>
     public unsafe void Assign(JObject o)
     {
-      // A new native holder is allocated on every call; the previous jobj is overwritten here
-      // without being released.
+      // A new native holder is allocated on every call; the previous one and its Java reference
+      // are released once the new one is made.
       JObject_t* tmp = (JObject_t*)NativeMethods.@new(8u);
       bool constructed = false;
       JObject_t* created;
@@ -121,7 +121,13 @@ namespace ObjectOrientedJNI
         if (!constructed)
           NativeMethods.delete((void*)tmp);
       }
+      JObject_t* previous = jobj;
       jobj = created;
+      if (previous != null)
+      {
+        NativeMethods.jni_helpers_JObject_Deallocate(previous);
+        NativeMethods.delete((void*)previous);
+      }
     }
 
     /// <summary>
