@@ -83,6 +83,9 @@ namespace ObjectOrientedJNI {
 
 		internal JVMException() {
 		}
+
+		internal JVMException(string message) : base(message) {
+		}
 	}
 
 	public class JObject {
@@ -147,7 +150,7 @@ namespace ObjectOrientedJNI {
 		}
 
 		/// <summary>
-		/// Replaces the holder pointer without releasing the previous one.
+		/// Replaces the holder pointer and frees the previous holder.
 		/// </summary>
 		public unsafe void Assign(JObject o) {
 			JObject_t* allocated = (JObject_t*) Module1.@new(0x00000008);
@@ -165,7 +168,11 @@ namespace ObjectOrientedJNI {
 					Module1.delete(allocated);
 				}
 			}
+			JObject_t* previous = jobj;
 			jobj = created;
+			if (previous != null) {
+				Module1.delete(previous);
+			}
 		}
 
 		/// <summary>
