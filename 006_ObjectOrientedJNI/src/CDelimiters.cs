@@ -14,16 +14,16 @@ internal struct CDelimiters
 {
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe void op_Assign(CDelimiters* A_0, CDelimiters* A_1)
+    public static unsafe void op_Assign(CDelimiters* self, CDelimiters* source)
     {
-        // Copies A_1 into A_0 through native code.
-        NativeMethods.jni_helpers_CDelimiters_Assign(A_0, A_1);
+        // Copies source into self through native code.
+        NativeMethods.jni_helpers_CDelimiters_Assign(self, source);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe void _Deallocate(CDelimiters* A_0)
+    public static unsafe void _Deallocate(CDelimiters* self)
     {
-        // Frees the storage owned by A_0.
-        NativeMethods.jni_helpers_CDelimiters__Deallocate(A_0);
+        // Frees the storage owned by self.
+        NativeMethods.jni_helpers_CDelimiters__Deallocate(self);
     }
 }

@@ -18,7 +18,7 @@ namespace ObjectOrientedJNI_CS
 				JNIHelloWordJNINImpl impl = new JNIHelloWordJNINImpl((new JObject(obj)));
 				impl.PrintMessage();
 			}
-			catch (Exception e1)
+			catch (Exception)
 			{
 				JNIEnvHelper.ThrowNew("Exception in Native Code");
 			}
@@ -26,36 +26,36 @@ namespace ObjectOrientedJNI_CS
 
 		public static int Java_JNIHelloWord_PrintMessage__I(int env, int obj, int p0)
 		{
-			int listtest = 0;
+			int result = 0;
 
 			try
 			{
 				JNIHelloWordJNINImpl impl = new JNIHelloWordJNINImpl((new JObject(obj)));
-				listtest = impl.PrintMessage(p0);
+				result = impl.PrintMessage(p0);
 			}
-			catch (Exception e1)
+			catch (Exception)
 			{
 				JNIEnvHelper.ThrowNew("Exception in Native Code");
 			}
 
 			// If an exception was thrown this still returns 0, and Java sees the pending exception
 			// instead of the value.
-			return listtest;
+			return result;
 		}
 
 		public static int Java_JNIHelloWord_PrintMessage__Ljava_lang_Object_2I(int env, int obj, int p0, int p1)
 		{
-			JObject listtest = null;
+			JObject result = null;
 
 			try
 			{
 				JNIHelloWordJNINImpl impl = new JNIHelloWordJNINImpl((new JObject(obj)));
-				listtest = impl.PrintMessage(new JObject(p0), p1);
+				result = impl.PrintMessage(new JObject(p0), p1);
 				// Java receives a fresh native reference to the result rather than the managed
 				// wrapper.
-				return listtest.NewNativeRef();
+				return result.NewNativeRef();
 			}
-			catch (Exception e1)
+			catch (Exception)
 			{
 				JNIEnvHelper.ThrowNew("Exception in Native Code");
 			}
@@ -67,15 +67,15 @@ namespace ObjectOrientedJNI_CS
 
 		public static int Java_JNIHelloWord_PrintMessage__Ljava_lang_Object_2J(int env, int obj, int p0, Int64 p1)
 		{
-			JObject listtest = null;
+			JObject result = null;
 
 			try
 			{
 				JNIHelloWordJNINImpl impl = new JNIHelloWordJNINImpl((new JObject(obj)));
-				listtest = impl.PrintMessage(new JObject(p0), p1);
-				return listtest.NewNativeRef();
+				result = impl.PrintMessage(new JObject(p0), p1);
+				return result.NewNativeRef();
 			}
-			catch (Exception e1)
+			catch (Exception)
 			{
 				JNIEnvHelper.ThrowNew("Exception in Native Code");
 			}
@@ -85,14 +85,14 @@ namespace ObjectOrientedJNI_CS
 
 		public static int Java_JNIHelloWord_PrintMessageStatic__(int env, int clazz)
 		{
-			JObject listtest = null;
+			JObject result = null;
 
 			try
 			{
-				listtest = JNIHelloWordJNINImpl.PrintMessageStatic();
-				return listtest.NewNativeRef();
+				result = JNIHelloWordJNINImpl.PrintMessageStatic();
+				return result.NewNativeRef();
 			}
-			catch (Exception e1)
+			catch (Exception)
 			{
 				JNIEnvHelper.ThrowNew("Exception in Native Code");
 			}
@@ -106,7 +106,7 @@ namespace ObjectOrientedJNI_CS
 			{
 				JNIHelloWordJNINImpl.PrintMessageStatic(p0);
 			}
-			catch (Exception e1)
+			catch (Exception)
 			{
 				JNIEnvHelper.ThrowNew("Exception in Native Code");
 			}
@@ -114,20 +114,20 @@ namespace ObjectOrientedJNI_CS
 
 		public static int Java_JNIHelloWord_PrintMessageStatic__Ljava_lang_String_2(int env, int clazz, int p0)
 		{
-			int listtest = 0;
+			int result = 0;
 
 			try
 			{
 				// The raw handle is wrapped twice so that the implementation receives a string it
 				// can cast.
-				listtest = JNIHelloWordJNINImpl.PrintMessageStatic(new JString(new JObject(p0)));
+				result = JNIHelloWordJNINImpl.PrintMessageStatic(new JString(new JObject(p0)));
 			}
-			catch (Exception e1)
+			catch (Exception)
 			{
 				JNIEnvHelper.ThrowNew("Exception in Native Code");
 			}
 
-			return listtest;
+			return result;
 		}
 
 

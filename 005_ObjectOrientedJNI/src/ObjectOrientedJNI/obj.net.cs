@@ -342,10 +342,10 @@ namespace ObjectOrientedJNI {
 		/// Keyed by the class's ToString text. It lists the signature buffers to free when that
 		/// class's natives are unregistered. Synchronized for access from several threads.
 		/// </summary>
-		internal static Hashtable clssesImplemented;
+		internal static Hashtable classesImplemented;
 
 		static JNIEnvHelper() {
-			clssesImplemented = Hashtable.Synchronized(new Hashtable());
+			classesImplemented = Hashtable.Synchronized(new Hashtable());
 		}
 
 		private JNIEnvHelper() {
@@ -372,8 +372,8 @@ namespace ObjectOrientedJNI {
 				// Natives are unregistered before their signature memory is freed, so Java can
 				// never call through a thunk whose signature is gone.
 				result = Module1.aeb((int)clazz);
-				ArrayList holders = (ArrayList) JNIEnvHelper.clssesImplemented[clazz.ToString()];
-				JNIEnvHelper.clssesImplemented.Remove(clazz.ToString());
+				ArrayList holders = (ArrayList) JNIEnvHelper.classesImplemented[clazz.ToString()];
+				JNIEnvHelper.classesImplemented.Remove(clazz.ToString());
 				if (holders != null) {
 					for (int index = 0; index < holders.Count; index++) {
 						Marshal.FreeHGlobal(((JNIEnvHelper.PointerHolder) holders[index]).psig);

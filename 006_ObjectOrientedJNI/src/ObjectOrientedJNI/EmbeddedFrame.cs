@@ -163,7 +163,7 @@ namespace ObjectOrientedJNI
                 javawindow.Dispose();
             javawindow = null;
         }
-        private void destroy2()
+        private void finalize()
         {
             javawindow = null;
         }
@@ -198,7 +198,7 @@ namespace ObjectOrientedJNI
             {
                 try
                 {
-                    destroy2();
+                    finalize();
                 }
                 finally
                 {
@@ -236,7 +236,7 @@ namespace ObjectOrientedJNI
                 this.ReleaseHandle();
                 this.child = null;
             }
-            private void destroy2()
+            private void finalize()
             {
                 this.child = null;
             }
@@ -258,7 +258,7 @@ namespace ObjectOrientedJNI
                 }
                 else
                 {
-                    destroy2();
+                    finalize();
                 }
             }
 

@@ -16,7 +16,7 @@ namespace ObjectOrientedJNI
     /// Synchronized because native registration may run on several threads; keyed by the class's
     /// toString text.
     /// </summary>
-    internal static Hashtable clssesImplemented = Hashtable.Synchronized(new Hashtable());
+    internal static Hashtable classesImplemented = Hashtable.Synchronized(new Hashtable());
     public class PointerHolder
     {
        public System.IntPtr psig;
@@ -146,10 +146,10 @@ namespace ObjectOrientedJNI
       int retVal = NativeMethods.jni_helpers_JNIEnvHelper_RegisterNatives(clazz,
         Array.ConvertAll(methods, m => m.name), Array.ConvertAll(methods, m => m.signature),
         Array.ConvertAll(methods, m => m.Adapter()), allocated);
-      ArrayList holders = (ArrayList)clssesImplemented[clazz.toString()] ?? new ArrayList();
+      ArrayList holders = (ArrayList)classesImplemented[clazz.toString()] ?? new ArrayList();
       foreach (IntPtr p in allocated)
         holders.Add(new PointerHolder { psig = p });
-      clssesImplemented[clazz.toString()] = holders;
+      classesImplemented[clazz.toString()] = holders;
       ExceptionCheck();
       return retVal;
     }
@@ -215,9 +215,9 @@ namespace ObjectOrientedJNI
       {
         // The map entry is removed even when the native call reported failure.
         int retVal = NativeMethods.jni_helpers_JNIEnvHelper_UnregisterNatives((int)clazz);
-        ArrayList holders = (ArrayList)clssesImplemented[clazz.toString()];
-        if(clssesImplemented.ContainsKey(clazz.toString()))
-          clssesImplemented.Remove(clazz.toString());
+        ArrayList holders = (ArrayList)classesImplemented[clazz.toString()];
+        if(classesImplemented.ContainsKey(clazz.toString()))
+          classesImplemented.Remove(clazz.toString());
         if (holders != null)
           foreach (PointerHolder holder in holders)
             Marshal.FreeHGlobal(holder.psig);

@@ -14,17 +14,17 @@ namespace jni_helpers
     internal struct CSmartString
     {
         [SpecialName]
-        public static unsafe void op_Assign(jni_helpers.CSmartString* A_0, jni_helpers.CSmartString* A_1)
+        public static unsafe void op_Assign(jni_helpers.CSmartString* self, jni_helpers.CSmartString* source)
         {
-            // Copies A_1 into A_0 through native code; both pointers must point at live objects.
-            NativeMethods.jni_helpers_CSmartString_Assign(A_0, A_1);
+            // Copies source into self through native code; both pointers must point at live objects.
+            NativeMethods.jni_helpers_CSmartString_Assign(self, source);
         }
 
         [SpecialName]
-        public static unsafe void _Deallocate(jni_helpers.CSmartString* A_0)
+        public static unsafe void _Deallocate(jni_helpers.CSmartString* self)
         {
             // Frees only the native storage, not the struct memory itself.
-            NativeMethods.jni_helpers_CSmartString__Deallocate(A_0);
+            NativeMethods.jni_helpers_CSmartString__Deallocate(self);
         }
     }
 }
@@ -42,16 +42,16 @@ namespace std
     internal struct _Vector_val
     {
         [SpecialName]
-        public static unsafe void op_Assign(std._Vector_val* A_0, std._Vector_val* A_1)
+        public static unsafe void op_Assign(std._Vector_val* self, std._Vector_val* source)
         {
-            // Native copy of A_1's contents into A_0.
-            NativeMethods.std__Vector_val_Assign(A_0, A_1);
+            // Native copy of source's contents into self.
+            NativeMethods.std__Vector_val_Assign(self, source);
         }
 
         [SpecialName]
-        public static unsafe void _Deallocate(std._Vector_val* A_0)
+        public static unsafe void _Deallocate(std._Vector_val* self)
         {
-            NativeMethods.std__Vector_val__Deallocate(A_0);
+            NativeMethods.std__Vector_val__Deallocate(self);
         }
     }
 }

@@ -12,17 +12,17 @@ using Microsoft.VisualC;
 internal struct JObject_t
 {
   [SpecialName]
-  public static unsafe void op_Assign(JObject_t* A_0, JObject_t* A_1)
+  public static unsafe void op_Assign(JObject_t* self, JObject_t* source)
   {
-    // Copies A_1 into A_0 through the native assignment.
-    NativeMethods.jni_helpers_JObject_Assign(A_0, A_1);
+    // Copies source into self through the native assignment.
+    NativeMethods.jni_helpers_JObject_Assign(self, source);
   }
 
   [SpecialName]
-  public static unsafe void _Deallocate(JObject_t* A_0)
+  public static unsafe void _Deallocate(JObject_t* self)
   {
-    // Frees the native storage held by A_0.
-    NativeMethods.jni_helpers_JObject_Deallocate(A_0);
+    // Frees the native storage held by self.
+    NativeMethods.jni_helpers_JObject_Deallocate(self);
   }
 }
 
@@ -39,15 +39,15 @@ namespace std
   internal struct _Container_base12
   {
     [SpecialName]
-    public static unsafe void op_Assign(_Container_base12* A_0, _Container_base12* A_1)
+    public static unsafe void op_Assign(_Container_base12* self, _Container_base12* source)
     {
-      NativeMethods.std__Container_base12_Assign(A_0, A_1);
+      NativeMethods.std__Container_base12_Assign(self, source);
     }
 
     [SpecialName]
-    public static unsafe void _Deallocate(_Container_base12* A_0)
+    public static unsafe void _Deallocate(_Container_base12* self)
     {
-      NativeMethods.std__Container_base12__Deallocate(A_0);
+      NativeMethods.std__Container_base12__Deallocate(self);
     }
   }
 }

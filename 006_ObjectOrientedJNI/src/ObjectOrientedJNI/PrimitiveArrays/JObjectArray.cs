@@ -67,32 +67,32 @@ namespace ObjectOrientedJNI.PrimitiveArrays
 			bool isOk = false;
 			try
 			{
-				string um;
+				string className;
 
 				JClass jc = JNIEnvHelper.GetObjectClass(ja);
 				if((int)(JObject)jc != 0)
 				{
-					um = jc.toString();
+					className = jc.toString();
 				}
 				else
 				{
-					um = "";
+					className = "";
 				}
-				if(um.Length != 0)
+				if(className.Length != 0)
 				{
-					um = um.Replace('.', '/');
+					className = className.Replace('.', '/');
 					// Keeps the text after the first space. When there is no space, IndexOf gives
 					// -1 and the whole string is kept.
-					um = um.Substring(um.IndexOf(' ') + 1, um.Length - (um.IndexOf(' ') + 1));
+					className = className.Substring(className.IndexOf(' ') + 1, className.Length - (className.IndexOf(' ') + 1));
 					// Keeps the element type: "[[Ljava/lang/String;" gives "Ljava/lang/String;",
 					// "[[I" gives "I".
-					um = um.Substring(um.LastIndexOf('[') + 1);
+					className = className.Substring(className.LastIndexOf('[') + 1);
 				}
 				// An object element type returns here as its class name; primitive ones, and a
 				// null class handle, go through the switch below.
-				if(um.StartsWith("L"))
+				if(className.StartsWith("L"))
 				{
-					this.type = um.Substring(1, um.Length - 2);
+					this.type = className.Substring(1, className.Length - 2);
 					isOk = true;
 					return;
 				}
