@@ -20,8 +20,7 @@ namespace ObjectOrientedJNI
     public static bool Init()
     { 
       // Native result; false means the loader was not set.
-      bool bInit = NativeMethods.jni_helpers_CustomClassLoader_Init();
-      return bInit;
+      return NativeMethods.jni_helpers_CustomClassLoader_Init();
     }
         
     /// <summary>
@@ -35,8 +34,7 @@ namespace ObjectOrientedJNI
     public static unsafe bool Init(JClass clazz, JObject @object)
     {
       // Both arguments pass as reference numbers; a null wrapper passes 0.
-      bool bInit = NativeMethods.jni_helpers_CustomClassLoader_Init((int)clazz, (int)@object);
-      return bInit; 
+      return NativeMethods.jni_helpers_CustomClassLoader_Init(clazz, @object);
     }
         
     /// <summary>

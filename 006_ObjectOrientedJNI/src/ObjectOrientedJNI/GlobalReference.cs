@@ -27,8 +27,7 @@ namespace ObjectOrientedJNI
         /// <param name="copy">True if the handle is not owned by this reference.</param>
         public GlobalReference(long r, bool copy)
         {
-            IntPtr i = new IntPtr(r);
-            this.reference = i;
+            this.reference = new IntPtr(r);
             // Ownership is the reverse of copy: only an owning reference frees the handle when it
             // is disposed or finalized.
             toDelete = !copy;
@@ -51,8 +50,7 @@ namespace ObjectOrientedJNI
         /// <param name="r">Pointer to the object.</param>
         public GlobalReference(long r)
         {
-            IntPtr i = new IntPtr(r);
-            this.reference = i;
+            this.reference = new IntPtr(r);
             // A reference built from a raw pointer without the copy flag never owns it and never
             // frees it.
             toDelete = false;
@@ -77,8 +75,7 @@ namespace ObjectOrientedJNI
         {
             // The handle keeps o alive until it is freed, and it is freed only when toDelete is
             // true.
-            IntPtr i = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(o);
-            reference = i;
+            reference = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(o);
             toDelete = !copy;
         }
 
@@ -88,8 +85,7 @@ namespace ObjectOrientedJNI
         /// <param name="o">Object to which we want to maintain a reference.</param>
         public GlobalReference(object o)
         {
-            IntPtr i = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(o);
-            reference = i;
+            reference = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(o);
             // Allocates its own handle, so this reference always owns it.
             toDelete = true;
         }

@@ -141,10 +141,7 @@ namespace ObjectOrientedJNI
                 // first when the helper reports it is not initialized.
                 if (!NativeMethods.jni_helpers_isInitialized())
                     NativeMethods.jni_helpers_JVM_attachCurrentThread();
-                jni_helpers.InitializationException* native = exception;
-                if (native != null)
-                    NativeMethods.jni_helpers_InitializationException_delete(native, 1u);
-                // Set to null even when the delete ran, which makes release idempotent.
+                NativeMethods.jni_helpers_InitializationException_delete(exception, 1u);
                 exception = null;
             }
         }

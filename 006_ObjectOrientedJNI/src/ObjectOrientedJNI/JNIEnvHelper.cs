@@ -192,10 +192,7 @@ namespace ObjectOrientedJNI
     /// </param>
     public static void TraceRefCount([MarshalAs(UnmanagedType.U1)] bool setTrace)
     {
-        bool bLogRefs = true;
-        // Equivalent to setTrace itself.
-        bool bSetTrace = setTrace == bLogRefs;
-        NativeMethods.jni_helpers_TraceRefCount(bSetTrace);
+        NativeMethods.jni_helpers_TraceRefCount(setTrace);
     }
 
     /// <summary>
@@ -210,11 +207,10 @@ namespace ObjectOrientedJNI
     [SuppressUnmanagedCodeSecurity]
     public static unsafe int UnregisterNatives(JClass clazz)
     {
-      Exception e = null;
       try
       {
         // The map entry is removed even when the native call reported failure.
-        int retVal = NativeMethods.jni_helpers_JNIEnvHelper_UnregisterNatives((int)clazz);
+        int retVal = NativeMethods.jni_helpers_JNIEnvHelper_UnregisterNatives(clazz);
         ArrayList holders = (ArrayList)classesImplemented[clazz.toString()];
         if(classesImplemented.ContainsKey(clazz.toString()))
           classesImplemented.Remove(clazz.toString());
@@ -225,9 +221,8 @@ namespace ObjectOrientedJNI
         ExceptionCheck();
         return retVal;
       }
-      catch(Exception ex)
+      catch(Exception e)
       {
-        e = ex;
         // Any error, including a JVMException from ExceptionCheck, is rethrown as a new
         // JVMException with only its message.
         throw new JVMException(e.Message); 
@@ -245,7 +240,7 @@ namespace ObjectOrientedJNI
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool isInitialized()
     {
-      return (bool)NativeMethods.jni_helpers_isInitialized();
+      return NativeMethods.jni_helpers_isInitialized();
     }
 
     /// <summary>
@@ -258,8 +253,7 @@ namespace ObjectOrientedJNI
     [Obsolete("Do not call this method. It will be removed in future.")]
     public static unsafe void init(int env)
     {
-      // Convert.ToInt32 on an int keeps the value unchanged.
-      NativeMethods.jni_helpers_JNIEnvHelper_init(Convert.ToInt32(env));
+      NativeMethods.jni_helpers_JNIEnvHelper_init(env);
     }
   }
 }

@@ -20,8 +20,7 @@ namespace ObjectOrientedJNI
     /// <param name="o">The ObjectOrientedJNI.JObject.</param>
     public unsafe JObject(JObject o)
     {
-      // The 8-byte size matches the Size = 8 layout of JObject_t.
-      JObject_t* tmp = (JObject_t*)NativeMethods.@new(8u);
+      JObject_t* tmp = (JObject_t*)NativeMethods.@new((uint)sizeof(JObject_t));
       bool constructed = false;
       JObject_t* created;
       try
@@ -35,7 +34,7 @@ namespace ObjectOrientedJNI
       finally
       {
         if (!constructed)
-          NativeMethods.delete((void*)tmp);
+          NativeMethods.delete(tmp);
       }
       // The field is written only after construction succeeded, so a throw leaves it unset.
       jobj = created;
@@ -47,7 +46,7 @@ namespace ObjectOrientedJNI
     /// <param name="o">The provided Java object pointer usually provided by the overridden wrapper.</param>
     internal unsafe JObject(_jobject* o)
     {
-      JObject_t* tmp = (JObject_t*)NativeMethods.@new(8u);
+      JObject_t* tmp = (JObject_t*)NativeMethods.@new((uint)sizeof(JObject_t));
       bool constructed = false;
       JObject_t* created;
       try
@@ -58,7 +57,7 @@ namespace ObjectOrientedJNI
       finally
       {
         if (!constructed)
-          NativeMethods.delete((void*)tmp);
+          NativeMethods.delete(tmp);
       }
       jobj = created;
     }
@@ -91,12 +90,8 @@ namespace ObjectOrientedJNI
     public static unsafe implicit operator int(JObject o)
     {
       // Both a null wrapper and an empty wrapper convert to 0.
-      if (o != null)
-      {
-        JObject_t* us = o.jobj;
-        if (us != null)
-          return NativeMethods.jni_helpers_JObject_jobject_get_val(us);
-      }
+      if (o != null && o.jobj != null)
+        return NativeMethods.jni_helpers_JObject_jobject_get_val(o.jobj);
       return 0;
     }
 
@@ -108,7 +103,7 @@ namespace ObjectOrientedJNI
     {
       // A new native holder is allocated on every call; the previous one and its Java reference
       // are released once the new one is made.
-      JObject_t* tmp = (JObject_t*)NativeMethods.@new(8u);
+      JObject_t* tmp = (JObject_t*)NativeMethods.@new((uint)sizeof(JObject_t));
       bool constructed = false;
       JObject_t* created;
       try
@@ -119,14 +114,14 @@ namespace ObjectOrientedJNI
       finally
       {
         if (!constructed)
-          NativeMethods.delete((void*)tmp);
+          NativeMethods.delete(tmp);
       }
       JObject_t* previous = jobj;
       jobj = created;
       if (previous != null)
       {
         NativeMethods.jni_helpers_JObject_Deallocate(previous);
-        NativeMethods.delete((void*)previous);
+        NativeMethods.delete(previous);
       }
     }
 
@@ -181,7 +176,7 @@ namespace ObjectOrientedJNI
       if (o != null)
       {
         NativeMethods.jni_helpers_JObject_Deallocate(o);
-        NativeMethods.delete((void*)o);
+        NativeMethods.delete(o);
       }
     }
 

@@ -31,9 +31,9 @@ namespace ObjectOrientedJNI
       if ((int)buf != 0)
       {
         stream = new UnmanagedMemoryStream(
-          (byte*)NativeMethods.jni_helpers_GetDirectBufferAddress((int)buf),
-          NativeMethods.jni_helpers_GetDirectBufferCapacity((int)buf),
-          NativeMethods.jni_helpers_GetDirectBufferCapacity((int)buf),
+          (byte*)NativeMethods.jni_helpers_GetDirectBufferAddress(buf),
+          NativeMethods.jni_helpers_GetDirectBufferCapacity(buf),
+          NativeMethods.jni_helpers_GetDirectBufferCapacity(buf),
           FileAccess.ReadWrite);
       }
       Assign(buf);
@@ -70,7 +70,7 @@ namespace ObjectOrientedJNI
     [SuppressUnmanagedCodeSecurity]
     public static JavaDirectBuffer CreateJavaDirectBuffer(ulong[] buf)
     {
-      return new JavaDirectBuffer((Array)buf);
+      return new JavaDirectBuffer(buf);
     }
 
     /// <summary>
@@ -79,7 +79,7 @@ namespace ObjectOrientedJNI
     [SuppressUnmanagedCodeSecurity]
     public static JavaDirectBuffer CreateJavaDirectBuffer(uint[] buf)
     {
-      return new JavaDirectBuffer((Array)buf);
+      return new JavaDirectBuffer(buf);
     }
 
     /// <summary>
@@ -88,7 +88,7 @@ namespace ObjectOrientedJNI
     [SuppressUnmanagedCodeSecurity]
     public static JavaDirectBuffer CreateJavaDirectBuffer(ushort[] buf)
     {
-      return new JavaDirectBuffer((Array)buf);
+      return new JavaDirectBuffer(buf);
     }
 
     /// <summary>
@@ -97,7 +97,7 @@ namespace ObjectOrientedJNI
     [SuppressUnmanagedCodeSecurity]
     public static JavaDirectBuffer CreateJavaDirectBuffer(long[] buf)
     {
-      return new JavaDirectBuffer((Array)buf);
+      return new JavaDirectBuffer(buf);
     }
 
     /// <summary>
@@ -106,7 +106,7 @@ namespace ObjectOrientedJNI
     [SuppressUnmanagedCodeSecurity]
     public static JavaDirectBuffer CreateJavaDirectBuffer(int[] buf)
     {
-      return new JavaDirectBuffer((Array)buf);
+      return new JavaDirectBuffer(buf);
     }
 
     /// <summary>
@@ -115,7 +115,7 @@ namespace ObjectOrientedJNI
     [SuppressUnmanagedCodeSecurity]
     public static JavaDirectBuffer CreateJavaDirectBuffer(short[] buf)
     {
-      return new JavaDirectBuffer((Array)buf);
+      return new JavaDirectBuffer(buf);
     }
 
     /// <summary>
@@ -124,7 +124,7 @@ namespace ObjectOrientedJNI
     [SuppressUnmanagedCodeSecurity]
     public static JavaDirectBuffer CreateJavaDirectBuffer(char[] buf)
     {
-      return new JavaDirectBuffer((Array)buf);
+      return new JavaDirectBuffer(buf);
     }
 
     /// <summary>
@@ -133,7 +133,7 @@ namespace ObjectOrientedJNI
     [SuppressUnmanagedCodeSecurity]
     public static JavaDirectBuffer CreateJavaDirectBuffer(byte[] buf)
     {
-      return new JavaDirectBuffer((Array)buf);
+      return new JavaDirectBuffer(buf);
     }
 
     /// <summary>
@@ -145,7 +145,7 @@ namespace ObjectOrientedJNI
     {
       JavaDirectBuffer result = null;
       buf.Seek(0L, SeekOrigin.Begin);
-      _jobject* local = NativeMethods.jni_helpers_NewDirectByteBuffer((void*)buf.PositionPointer, buf.Capacity);
+      _jobject* local = NativeMethods.jni_helpers_NewDirectByteBuffer(buf.PositionPointer, buf.Capacity);
       // When the native call returns null, the result is null and nothing is wrapped.
       if (local != null)
       {

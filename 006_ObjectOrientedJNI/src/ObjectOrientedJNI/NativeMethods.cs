@@ -35,7 +35,7 @@ namespace jni_helpers
 internal static unsafe class NativeMethods
 {
   // Slots of the JNI function table (jni.h).
-  private const int FindClass = 6, ThrowNew = 14, ExceptionOccurred = 15, ExceptionClear = 17,
+  private const int GetVersion = 4, FindClass = 6, ThrowNew = 14, ExceptionOccurred = 15, ExceptionClear = 17,
     NewGlobalRef = 21, DeleteGlobalRef = 22, DeleteLocalRef = 23, NewLocalRef = 25,
     GetObjectClass = 31, IsInstanceOf = 32, GetMethodID = 33, CallObjectMethodA = 36, CallIntMethodA = 51,
     GetStaticMethodID = 113, CallStaticObjectMethodA = 116, CallStaticVoidMethodA = 143, NewString = 163, GetStringLength = 164,
@@ -418,7 +418,7 @@ internal static unsafe class NativeMethods
   internal static int jni_helpers_JVM_versionLoaded()
   {
     IntPtr e = Env();
-    return ((delegate* unmanaged[Cdecl]<IntPtr, int>)Fn(e, 4))(e);
+    return ((delegate* unmanaged[Cdecl]<IntPtr, int>)Fn(e, GetVersion))(e);
   }
 
   internal static bool jni_helpers_isInitialized()
@@ -534,7 +534,7 @@ internal static unsafe class NativeMethods
     IntPtr local = NewStringLocal(s);
     try
     {
-      return jni_helpers_JObject_Assign((JObject_t*)@new(8u), (_jobject*)local);
+      return jni_helpers_JObject_Assign((JObject_t*)@new((uint)sizeof(JObject_t)), (_jobject*)local);
     }
     finally
     {

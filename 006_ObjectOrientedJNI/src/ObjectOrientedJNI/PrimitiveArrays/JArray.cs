@@ -66,7 +66,7 @@ namespace ObjectOrientedJNI.PrimitiveArrays
 			// Only the first character of the JNI class name is checked; a name starting with '['
 			// marks any array, of primitives or of objects. An empty ClassName makes this index
 			// throw.
-			if(o.ClassName.ToCharArray()[0] == '[')
+			if(o.ClassName[0] == '[')
 				ret = true;
 
 			return ret;
@@ -89,7 +89,7 @@ namespace ObjectOrientedJNI.PrimitiveArrays
 			JArrayType ret = JArrayType._JUnknown;
 			string className;
 
-			if(arry.ClassName.ToCharArray()[0] == '[')
+			if(arry.ClassName[0] == '[')
 			{
 				className = arry.ClassName;
 				// LastIndexOf returns -1 when there is no '[', so index is never -1 here; the
@@ -183,7 +183,6 @@ namespace ObjectOrientedJNI.PrimitiveArrays
 				thisClass = thisClass.Substring(pos);
 				this.rank = thisClass.LastIndexOf('[') + 1;
 				thisClass = thisClass.Substring(this.rank);
-				char[] set = thisClass.ToCharArray();
 				this.dimensions = new int[rank];
 				// GetArrayBounds fills one length per dimension and must run after rank is known,
 				// because the array it is handed has rank slots.
@@ -191,8 +190,7 @@ namespace ObjectOrientedJNI.PrimitiveArrays
 					obj, 
 					this.dimensions, 
 					0);
-				char type = set[0];
-				switch(type)
+				switch(thisClass[0])
 				{
 					case 'L':
 						thisClass = thisClass.Replace('.', '/');

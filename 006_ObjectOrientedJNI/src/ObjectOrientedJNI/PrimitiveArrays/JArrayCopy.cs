@@ -94,8 +94,8 @@ namespace ObjectOrientedJNI.PrimitiveArrays {
             // flowing in row-major order from one leaf into the next.
             IEnumerator srcEnum = source.GetEnumerator();
             for (cnt = 0; (cnt < destArraySet.Count); cnt = (cnt + 1)) {
-                switch ((int)dest.ArrayType) {
-                    case ((int)JArrayType._JObject):
+                switch (dest.ArrayType) {
+                    case JArrayType._JObject:
                         JObjectArray jrefArry = new JObjectArray(((JObject)(destArraySet[cnt])));
                         for (cnt2 = 0; (cnt2 < size); cnt2 = (cnt2 + 1)) {
                             // Stops filling a leaf once the source has no more elements.
@@ -105,75 +105,67 @@ namespace ObjectOrientedJNI.PrimitiveArrays {
                             jrefArry[cnt2] = ((JObject)(srcEnum.Current));
                         }
                         break;
-                    case ((int)JArrayType._JBoolean):
-                        GCHandle pinHandleJBoolean = GCHandle.Alloc(source);
-                        pinHandle = pinHandleJBoolean;
+                    case JArrayType._JBoolean:
+                        pinHandle = GCHandle.Alloc(source);
                         // stInd is the flat offset into source where the current leaf begins;
                         // after each leaf it moves on by size.
                         ptr =  Marshal.UnsafeAddrOfPinnedArrayElement(source, stInd);
-                        SetBooleanArrayRegion(((JObject)(destArraySet[cnt])), 0, size, ((IntPtr)(ptr)));
+                        SetBooleanArrayRegion(((JObject)(destArraySet[cnt])), 0, size, ptr);
                         // The handle is freed straight after the region copy, so ptr must not be
                         // used past this point.
                         pinHandle.Free();
                         stInd = (size + stInd);
                         break;
-                    case ((int)JArrayType._JByte):
-                        GCHandle pinHandleJbyte = GCHandle.Alloc(source);
-                        pinHandle = pinHandleJbyte;
+                    case JArrayType._JByte:
+                        pinHandle = GCHandle.Alloc(source);
                         ptr =  Marshal.UnsafeAddrOfPinnedArrayElement(source, stInd);
-                        SetByteArrayRegion(((JObject)(destArraySet[cnt])), 0, size, ((IntPtr)(ptr)));
+                        SetByteArrayRegion(((JObject)(destArraySet[cnt])), 0, size, ptr);
                         pinHandle.Free();
                         stInd = (size + stInd);
                         break;
-                    case ((int)JArrayType._JShort):
-                        GCHandle pinHandleJShort = GCHandle.Alloc(source);
-                        pinHandle = pinHandleJShort;
+                    case JArrayType._JShort:
+                        pinHandle = GCHandle.Alloc(source);
                         ptr =  Marshal.UnsafeAddrOfPinnedArrayElement(source, stInd);
-                        SetShortArrayRegion(((JObject)(destArraySet[cnt])), 0, size, ((IntPtr)(ptr)));
+                        SetShortArrayRegion(((JObject)(destArraySet[cnt])), 0, size, ptr);
                         pinHandle.Free();
                         stInd = (size + stInd);
                         break;
-                    case ((int)JArrayType._JInt):
-                        GCHandle pinHandleJInt = GCHandle.Alloc(source);
-                        pinHandle = pinHandleJInt;
+                    case JArrayType._JInt:
+                        pinHandle = GCHandle.Alloc(source);
                         ptr =  Marshal.UnsafeAddrOfPinnedArrayElement(source, stInd);
-                        SetIntArrayRegion(((JObject)(destArraySet[cnt])), 0, size, ((IntPtr)(ptr)));
+                        SetIntArrayRegion(((JObject)(destArraySet[cnt])), 0, size, ptr);
                         pinHandle.Free();
                         stInd = (size + stInd);
                         break;
-                    case ((int)JArrayType._JLong):
-                        GCHandle pinHandleJLong = GCHandle.Alloc(source);
-                        pinHandle = pinHandleJLong;
+                    case JArrayType._JLong:
+                        pinHandle = GCHandle.Alloc(source);
                         ptr =  Marshal.UnsafeAddrOfPinnedArrayElement(source, stInd);
-                        SetLongArrayRegion(((JObject)(destArraySet[cnt])), 0, size, ((IntPtr)(ptr)));
+                        SetLongArrayRegion(((JObject)(destArraySet[cnt])), 0, size, ptr);
                         pinHandle.Free();
                         stInd = (size + stInd);
                         break;
-                    case ((int)JArrayType._JFloat):
-                        GCHandle pinHandleJFloat = GCHandle.Alloc(source);
-                        pinHandle = pinHandleJFloat;
+                    case JArrayType._JFloat:
+                        pinHandle = GCHandle.Alloc(source);
                         ptr =  Marshal.UnsafeAddrOfPinnedArrayElement(source, stInd);
-                        SetFloatArrayRegion(((JObject)(destArraySet[cnt])), 0, size, ((IntPtr)(ptr)));
+                        SetFloatArrayRegion(((JObject)(destArraySet[cnt])), 0, size, ptr);
                         pinHandle.Free();
                         stInd = (size + stInd);
                         break;
-                    case ((int)JArrayType._JDouble):
-                        GCHandle pinHandleJDouble = GCHandle.Alloc(source);
-                        pinHandle = pinHandleJDouble;
+                    case JArrayType._JDouble:
+                        pinHandle = GCHandle.Alloc(source);
                         ptr =  Marshal.UnsafeAddrOfPinnedArrayElement(source, stInd);
-                        SetDoubleArrayRegion(((JObject)(destArraySet[cnt])), 0, size, ((IntPtr)(ptr)));
+                        SetDoubleArrayRegion(((JObject)(destArraySet[cnt])), 0, size, ptr);
                         pinHandle.Free();
                         stInd = (size + stInd);
                         break;
-                    case ((int)JArrayType._JChar):
-                        GCHandle pinHandleJChar = GCHandle.Alloc(source);
-                        pinHandle = pinHandleJChar;
+                    case JArrayType._JChar:
+                        pinHandle = GCHandle.Alloc(source);
                         ptr =  Marshal.UnsafeAddrOfPinnedArrayElement(source, stInd);
-                        SetCharArrayRegion(((JObject)(destArraySet[cnt])), 0, size, ((IntPtr)(ptr)));
+                        SetCharArrayRegion(((JObject)(destArraySet[cnt])), 0, size, ptr);
                         pinHandle.Free();
                         stInd = (size + stInd);
                         break;
-                    case ((int)JArrayType._JString):
+                    case JArrayType._JString:
                         JStringArray jstrArry = new JStringArray(((JObject)(destArraySet[cnt])));
                         for (cnt2 = 0; (cnt2 < size); cnt2 = (cnt2 + 1)) {
                             if ((srcEnum.MoveNext() == false)) {
@@ -213,8 +205,8 @@ namespace ObjectOrientedJNI.PrimitiveArrays {
             // A size of 0 means either no leaves or an empty leaf, and then nothing is copied.
             if (size > 0) {
                 while (cnt < (srcArraySet.Count)) {
-                    switch ((int)source.ArrayType) {
-                        case ((int)JArrayType._JObject):
+                    switch (source.ArrayType) {
+                        case JArrayType._JObject:
                             JObjectArray jrefArry = new JObjectArray(((JObject)(srcArraySet[cnt])));
                             for (cnt2 = 0; (cnt2 < size); cnt2 = (cnt2 + 1)) {
                                 // Turns the flat position stInd into one index per dimension for
@@ -224,71 +216,63 @@ namespace ObjectOrientedJNI.PrimitiveArrays {
                                 stInd = (stInd + 1);
                             }
                             break;
-                        case ((int)JArrayType._JBoolean):
-                            GCHandle pinHandleJBoolean = GCHandle.Alloc(dest);
-                            pinHandle = pinHandleJBoolean;
+                        case JArrayType._JBoolean:
+                            pinHandle = GCHandle.Alloc(dest);
                             ptr =  Marshal.UnsafeAddrOfPinnedArrayElement(dest, stInd);
-                            GetBooleanArrayRegion(((JObject)(srcArraySet[cnt])), 0, size, ((IntPtr)(ptr)));
+                            GetBooleanArrayRegion(((JObject)(srcArraySet[cnt])), 0, size, ptr);
                             pinHandle.Free();
                             stInd = (size + stInd);
                             break;
-                        case ((int)JArrayType._JByte):
-                            GCHandle pinHandleJbyte = GCHandle.Alloc(dest);
-                            pinHandle = pinHandleJbyte;
+                        case JArrayType._JByte:
+                            pinHandle = GCHandle.Alloc(dest);
                             ptr =  Marshal.UnsafeAddrOfPinnedArrayElement(dest, stInd);
-                            GetByteArrayRegion(((JObject)(srcArraySet[cnt])), 0, size, ((IntPtr)(ptr)));
+                            GetByteArrayRegion(((JObject)(srcArraySet[cnt])), 0, size, ptr);
                             pinHandle.Free();
                             stInd = (size + stInd);
                             break;
-                        case ((int)JArrayType._JShort):
-                            GCHandle pinHandleJShort = GCHandle.Alloc(dest);
-                            pinHandle = pinHandleJShort;
+                        case JArrayType._JShort:
+                            pinHandle = GCHandle.Alloc(dest);
                             ptr =  Marshal.UnsafeAddrOfPinnedArrayElement(dest, stInd);
-                            GetShortArrayRegion(((JObject)(srcArraySet[cnt])), 0, size, ((IntPtr)(ptr)));
+                            GetShortArrayRegion(((JObject)(srcArraySet[cnt])), 0, size, ptr);
                             pinHandle.Free();
                             stInd = (size + stInd);
                             break;
-                        case ((int)JArrayType._JInt):
-                            GCHandle pinHandleJInt = GCHandle.Alloc(dest);
-                            pinHandle = pinHandleJInt;
+                        case JArrayType._JInt:
+                            pinHandle = GCHandle.Alloc(dest);
                             ptr =  Marshal.UnsafeAddrOfPinnedArrayElement(dest, stInd);
-                            GetIntArrayRegion(((JObject)(srcArraySet[cnt])), 0, size, ((IntPtr)(ptr)));
+                            GetIntArrayRegion(((JObject)(srcArraySet[cnt])), 0, size, ptr);
                             pinHandle.Free();
                             stInd = (size + stInd);
                             break;
-                        case ((int)JArrayType._JLong):
-                            GCHandle pinHandleJLong = GCHandle.Alloc(dest);
-                            pinHandle = pinHandleJLong;
+                        case JArrayType._JLong:
+                            pinHandle = GCHandle.Alloc(dest);
                             ptr =  Marshal.UnsafeAddrOfPinnedArrayElement(dest, stInd);
-                            GetLongArrayRegion(((JObject)(srcArraySet[cnt])), 0, size, ((IntPtr)(ptr)));
+                            GetLongArrayRegion(((JObject)(srcArraySet[cnt])), 0, size, ptr);
                             pinHandle.Free();
                             stInd = (size + stInd);
                             break;
-                        case ((int)JArrayType._JFloat):
-                            GCHandle pinHandleJFloat = GCHandle.Alloc(dest);
-                            pinHandle = pinHandleJFloat;
+                        case JArrayType._JFloat:
+                            pinHandle = GCHandle.Alloc(dest);
                             ptr =  Marshal.UnsafeAddrOfPinnedArrayElement(dest, stInd);
-                            GetFloatArrayRegion(((JObject)(srcArraySet[cnt])), 0, size, ((IntPtr)(ptr)));
+                            GetFloatArrayRegion(((JObject)(srcArraySet[cnt])), 0, size, ptr);
                             pinHandle.Free();
                             stInd = (size + stInd);
                             break;
-                        case ((int)JArrayType._JDouble):
-                            GCHandle pinHandleJDouble = GCHandle.Alloc(dest);
-                            pinHandle = pinHandleJDouble;
+                        case JArrayType._JDouble:
+                            pinHandle = GCHandle.Alloc(dest);
                             ptr =  Marshal.UnsafeAddrOfPinnedArrayElement(dest, stInd);
-                            GetDoubleArrayRegion(((JObject)(srcArraySet[cnt])), 0, size, ((IntPtr)(ptr)));
+                            GetDoubleArrayRegion(((JObject)(srcArraySet[cnt])), 0, size, ptr);
                             pinHandle.Free();
                             stInd = (size + stInd);
                             break;
-                        case ((int)JArrayType._JChar):
-                            GCHandle pinHandleJChar = GCHandle.Alloc(dest);
-                            pinHandle = pinHandleJChar;
+                        case JArrayType._JChar:
+                            pinHandle = GCHandle.Alloc(dest);
                             ptr =  Marshal.UnsafeAddrOfPinnedArrayElement(dest, stInd);
-                            GetCharArrayRegion(((JObject)(srcArraySet[cnt])), 0, size, ((IntPtr)(ptr)));
+                            GetCharArrayRegion(((JObject)(srcArraySet[cnt])), 0, size, ptr);
                             pinHandle.Free();
                             stInd = (size + stInd);
                             break;
-                        case ((int)JArrayType._JString):
+                        case JArrayType._JString:
                             JStringArray jstrArry = new JStringArray(((JObject)(srcArraySet[cnt])));
                             for (cnt2 = 0; (cnt2 < size); cnt2 = (cnt2 + 1)) {
                                 indices = getIndexes(source.Dimensions, stInd);

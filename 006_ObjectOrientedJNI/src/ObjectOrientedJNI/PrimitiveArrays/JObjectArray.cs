@@ -70,7 +70,7 @@ namespace ObjectOrientedJNI.PrimitiveArrays
 				string className;
 
 				JClass jc = JNIEnvHelper.GetObjectClass(ja);
-				if((int)(JObject)jc != 0)
+				if((int)jc != 0)
 				{
 					className = jc.toString();
 				}
