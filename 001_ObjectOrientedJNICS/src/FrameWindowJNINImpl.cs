@@ -35,7 +35,7 @@ namespace ObjectOrientedJNI_CS
       GlobalReference reference = new GlobalReference(result, true);
       // On a 64-bit process, ToInt32 throws if the value does not fit. The caller then raises that
       // as a Java exception.
-      return ((IntPtr)reference.Reference).ToInt32();
+      return reference.Reference.ToInt32();
     }
 
     public override void dispose(int peer)

@@ -26,14 +26,12 @@ Console.WriteLine("CSharp-PrintMessage");
 		{
 			// Both object overloads ignore the number and return the Java object converted to a
 			// string.
-			JObject objlocalref = new JString(p0);
-			return objlocalref;
+			return new JString(p0);
 		}
 
 		public override JObject PrintMessage(JObject p0, Int64 p1)
 		{
-			JObject objlocalref = new JString(p0);
-			return objlocalref;
+			return new JString(p0);
 		}
 
 		public static JObject PrintMessageStatic()

@@ -34,7 +34,7 @@ namespace ObjectOrientedJNI_JSL {
             try {
                 // The returned JObject is converted with NewNativeRef so Java receives a handle it
                 // can use after this call ends.
-                return new JNIHelloWordJNINImpl(new ObjectOrientedJNI.JObject(obj)).PrintMessage(new ObjectOrientedJNI.JObject(new ObjectOrientedJNI.JObject(p0)), p1).NewNativeRef();
+                return new JNIHelloWordJNINImpl(new ObjectOrientedJNI.JObject(obj)).PrintMessage(new ObjectOrientedJNI.JObject(p0), p1).NewNativeRef();
             } catch (System.Exception e) {
                 ObjectOrientedJNI.JNIEnvHelper.ThrowNew("Exception in Native Code");
                 return 0;
@@ -46,7 +46,7 @@ namespace ObjectOrientedJNI_JSL {
         /// </summary>
         public static int Java_JNIHelloWord_PrintMessage__Ljava_lang_Object_2J(int env, int obj, int p0, long p1) {
             try {
-                return new JNIHelloWordJNINImpl(new ObjectOrientedJNI.JObject(obj)).PrintMessage(new ObjectOrientedJNI.JObject(new ObjectOrientedJNI.JObject(p0)), p1).NewNativeRef();
+                return new JNIHelloWordJNINImpl(new ObjectOrientedJNI.JObject(obj)).PrintMessage(new ObjectOrientedJNI.JObject(p0), p1).NewNativeRef();
             } catch (System.Exception e) {
                 ObjectOrientedJNI.JNIEnvHelper.ThrowNew("Exception in Native Code");
                 return 0;

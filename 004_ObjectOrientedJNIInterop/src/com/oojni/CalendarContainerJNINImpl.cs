@@ -78,7 +78,7 @@ namespace ObjectOrientedJNIInterop.com.oojni
 		    calendarCreator.autoEvent.WaitOne();
 			GlobalReference gr = new GlobalReference(calendarCreator.Control, true);
 			// Java keeps this int and passes it back as peer in later calls.
-			return ((IntPtr)gr.Reference).ToInt32();
+			return gr.Reference.ToInt32();
 		}
 		public override void dispose(int peer)
 		{
@@ -95,7 +95,7 @@ namespace ObjectOrientedJNIInterop.com.oojni
 				}
 				else
 				{
-					((CalendarControl)(new GlobalReference(peer, false).Object)).Dispose();
+					control.Dispose();
 				}
 			}
 		}

@@ -30,9 +30,8 @@ namespace ObjectOrientedJNIInterop.com.oojni
 			{
 				// If setSystemTime has never run, currentDateTime is still DateTime.MinValue.
 				wpfControl.clock.ChangeDateTime(CalendarCreator.currentDateTime.Year, CalendarCreator.currentDateTime.Month, CalendarCreator.currentDateTime.Day, CalendarCreator.currentDateTime.Hour, CalendarCreator.currentDateTime.Minute, CalendarCreator.currentDateTime.Second);
-				System.Windows.FrameworkElement element = wpfControl.clock;
 				// The clock is set again as the root visual after its time changes.
-				wpfControl.hwndSource.RootVisual = element;
+				wpfControl.hwndSource.RootVisual = wpfControl.clock;
 			}
 		}
 		public override int create(JObject parent)
@@ -47,7 +46,7 @@ namespace ObjectOrientedJNIInterop.com.oojni
 			if (wpfCreator.error != null)
 				throw wpfCreator.error;
 			GlobalReference gr = new GlobalReference(wpfCreator.Control, true);
-			return ((IntPtr)gr.Reference).ToInt32();
+			return gr.Reference.ToInt32();
 		}
 		public override void dispose(int peer)
 		{
@@ -62,7 +61,7 @@ namespace ObjectOrientedJNIInterop.com.oojni
 				}
 				else
 				{
-					((WPFControl)(new GlobalReference(peer,false).Object)).Dispose();
+					control.Dispose();
 				}
 			}
 		}

@@ -53,8 +53,7 @@ namespace ObjectOrientedJNIInterop.com.oojni
 			clock = new AnimClock();
 			// The clock starts at the local current time.
 			clock.ChangeDateTime(dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second);
-			System.Windows.FrameworkElement element = clock;
-		    hwndSource.RootVisual = element;
+			hwndSource.RootVisual = clock;
 		}
 
 		/// <summary> 
