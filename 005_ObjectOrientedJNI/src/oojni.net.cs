@@ -35,7 +35,7 @@ internal partial class Module1 {
 	}
 
 	[SpecialName()]
-	public unsafe static _bstr_t* qq(_bstr_t* self, sbyte* s) {
+	public unsafe static _bstr_t* _bstr_t_Construct(_bstr_t* self, sbyte* s) {
 		// The 12-byte block holds three 4-byte fields: the wide string at offset 0, a narrow copy
 		// at 4 and a reference count at 8.
 		_bstr_t.Data_t* allocated = (_bstr_t.Data_t*) Module1.@new((uint)0x0000000c);
@@ -47,7 +47,7 @@ internal partial class Module1 {
 			if (allocated != null) {
 				*(int*)((byte*)allocated + 0x00000004) = 0x00000000;
 				*(int*)((byte*)allocated + 0x00000008) = 0x00000001;
-				*(ushort**)allocated = Module1.aff(s);
+				*(ushort**)allocated = Module1._com_util_ConvertStringToBSTR(s);
 				data = allocated;
 			} else {
 				data = null;
@@ -68,7 +68,7 @@ internal partial class Module1 {
 	}
 
 	[SpecialName()]
-	public unsafe static _bstr_t* qq(_bstr_t* self, ushort* bstr, [MarshalAs(UnmanagedType.U1)] bool fCopy) {
+	public unsafe static _bstr_t* _bstr_t_Construct(_bstr_t* self, ushort* bstr, [MarshalAs(UnmanagedType.U1)] bool fCopy) {
 		_bstr_t.Data_t* allocated = (_bstr_t.Data_t*) Module1.@new((uint)0x0000000c);
 		_bstr_t.Data_t* data;
 		bool constructed = false;
@@ -104,23 +104,23 @@ internal partial class Module1 {
 		return self;
 	}
 
-	public unsafe static void qr(_bstr_t* self) {
+	public unsafe static void _bstr_t__Free(_bstr_t* self) {
 		_bstr_t.Data_t* data = *(_bstr_t.Data_t**)self;
 		if (data != null) {
 			// Gives up this wrapper's reference and nulls the field, so a second call does
 			// nothing.
-			Module1.qw(data);
+			Module1._bstr_t_Data_t_Release(data);
 			*(_bstr_t.Data_t**)self = null;
 		}
 	}
 
-	public unsafe static _bstr_t* qs(_bstr_t* self, _bstr_t* s) {
+	public unsafe static _bstr_t* _bstr_t_op_AddAssign(_bstr_t* self, _bstr_t* s) {
 		_bstr_t.Data_t* combined;
 		_bstr_t.Data_t* allocated = (_bstr_t.Data_t*) Module1.@new((uint)0x0000000c);
 		bool constructed = false;
 		try {
 			if (allocated != null) {
-				combined = Module1.qv(allocated, self, s);
+				combined = Module1._bstr_t_Data_t_Construct(allocated, self, s);
 			} else {
 				combined = null;
 			}
@@ -137,7 +137,7 @@ internal partial class Module1 {
 		} else {
 			_bstr_t.Data_t* previous = *(_bstr_t.Data_t**)self;
 			if (previous != null) {
-				Module1.qw(previous);
+				Module1._bstr_t_Data_t_Release(previous);
 				*(_bstr_t.Data_t**)self = null;
 			}
 			*(_bstr_t.Data_t**)self = combined;
@@ -145,7 +145,7 @@ internal partial class Module1 {
 		return self;
 	}
 
-	public unsafe static uint qw(_bstr_t.Data_t* self) {
+	public unsafe static uint _bstr_t_Data_t_Release(_bstr_t.Data_t* self) {
 		int* refCount = (int*)((byte*)self + 0x00000008);
 		// Only the release that brings the count to zero frees both strings and the block. Any
 		// other release returns the remaining count, for example 2 goes to 1.
@@ -186,28 +186,28 @@ internal partial class Module1 {
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool xc(std.codecvt_base* self) {
+	public unsafe static bool std_codecvt_base_do_always_noconv(std.codecvt_base* self) {
 		return true;
 	}
 
-	public unsafe static int xd(std.codecvt_base* self) {
+	public unsafe static int std_codecvt_base_do_max_length(std.codecvt_base* self) {
 		return 1;
 	}
 
-	public unsafe static int xe(std.codecvt_base* self) {
+	public unsafe static int std_codecvt_base_do_encoding(std.codecvt_base* self) {
 		return 1;
 	}
 
-	public unsafe static uint xh(std.locale.facet** _Ppf) {
+	public unsafe static uint std_wcodecvt__Getcat(std.locale.facet** _Ppf) {
 		if ((_Ppf != null) && (*_Ppf == null)) {
 			// Creates the facet only when the caller's slot is empty; a null slot pointer is left
 			// alone.
-			std.ad* allocated = (std.ad*) Module1.@new((uint)0x00000010);
-			std.ad* facet;
+			std.wcodecvt* allocated = (std.wcodecvt*) Module1.@new((uint)0x00000010);
+			std.wcodecvt* facet;
 			bool constructed = false;
 			try {
 				if (allocated != null) {
-					facet = Module1.xg(allocated, 0x00000000);
+					facet = Module1.std_wcodecvt_Construct(allocated, 0x00000000);
 				} else {
 					facet = null;
 				}
@@ -223,20 +223,20 @@ internal partial class Module1 {
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool xn(std.ad* self) {
+	public unsafe static bool std_wcodecvt_do_always_noconv(std.wcodecvt* self) {
 		return false;
 	}
 
-	public unsafe static int xo(std.ad* self) {
+	public unsafe static int std_wcodecvt_do_max_length(std.wcodecvt* self) {
 		return 5;
 	}
 
-	public unsafe static int xp(std.ad* self) {
+	public unsafe static int std_wcodecvt_do_encoding(std.wcodecvt* self) {
 		return 0;
 	}
 
 	[SpecialName()]
-	public unsafe static std.r* yb(std.r* self) {
+	public unsafe static std.@string* std_string_Construct(std.@string* self) {
 		*(int*)((byte*)self + 0x00000018) = 15;
 		*(int*)((byte*)self + 0x00000014) = 0x00000000;
 		*(sbyte*)((byte*)self + 0x00000004) = 0;
@@ -244,25 +244,25 @@ internal partial class Module1 {
 	}
 
 	[SpecialName()]
-	public unsafe static std.r* yb(std.r* self, std.r* _Right) {
+	public unsafe static std.@string* std_string_Construct(std.@string* self, std.@string* _Right) {
 		*(int*)((byte*)self + 0x00000018) = 15;
 		*(int*)((byte*)self + 0x00000014) = 0x00000000;
 		*(sbyte*)((byte*)self + 0x00000004) = 0;
-		Module1.yg(self, _Right, 0x00000000, 0xffffffff);
+		Module1.std_string_assign(self, _Right, 0x00000000, 0xffffffff);
 		return self;
 	}
 
 	[SpecialName()]
-	public unsafe static std.r* yb(std.r* self, sbyte* _Ptr) {
+	public unsafe static std.@string* std_string_Construct(std.@string* self, sbyte* _Ptr) {
 		*(int*)((byte*)self + 0x00000018) = 15;
 		*(int*)((byte*)self + 0x00000014) = 0x00000000;
 		*(sbyte*)((byte*)self + 0x00000004) = 0;
 		uint length = Module1.strlen(_Ptr);
-		Module1.yg(self, _Ptr, length);
+		Module1.std_string_assign(self, _Ptr, length);
 		return self;
 	}
 
-	public unsafe static void yc(std.r* self) {
+	public unsafe static void std_string__Tidy(std.@string* self) {
 		// Only heap storage (capacity 16 or more) is freed; inline text needs no release.
 		if (16 <= *(uint*)((byte*)self + 0x00000018)) {
 			Module1.delete(*(void**)((byte*)self + 0x00000004));
@@ -273,16 +273,16 @@ internal partial class Module1 {
 		return;
 	}
 
-	public unsafe static std.r* yd(std.r* self, std.r* _Right) {
-		return Module1.yg(self, _Right, 0x00000000, 0xffffffff);
+	public unsafe static std.@string* std_string_op_Assign(std.@string* self, std.@string* _Right) {
+		return Module1.std_string_assign(self, _Right, 0x00000000, 0xffffffff);
 	}
 
-	public unsafe static std.r* yd(std.r* self, sbyte* _Ptr) {
+	public unsafe static std.@string* std_string_op_Assign(std.@string* self, sbyte* _Ptr) {
 		uint length = Module1.strlen(_Ptr);
-		return Module1.yg(self, _Ptr, length);
+		return Module1.std_string_assign(self, _Ptr, length);
 	}
 
-	public unsafe static sbyte* ye(std.r* self) {
+	public unsafe static sbyte* std_string_c_str(std.@string* self) {
 		sbyte* text;
 		if (16 <= *(uint*)((byte*)self + 0x00000018)) {
 			text = *(sbyte**)((byte*)self + 0x00000004);
@@ -292,7 +292,7 @@ internal partial class Module1 {
 		return text;
 	}
 
-	public unsafe static void yf(std.fe* self) {
+	public unsafe static void std_wstring__Tidy(std.wstring* self) {
 		// Wide variant of the same layout: up to 7 inline characters, so heap storage starts at
 		// capacity 8.
 		if (8 <= *(uint*)((byte*)self + 0x00000018)) {
@@ -305,7 +305,7 @@ internal partial class Module1 {
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool yo(std.fe* self, ushort* _Ptr) {
+	public unsafe static bool std_wstring__Inside(std.wstring* self, ushort* _Ptr) {
 		uint capacity = *(uint*)((byte*)self + 0x00000018);
 		byte* buffer = (byte*)self + 0x00000004;
 		ushort* data;
@@ -323,11 +323,11 @@ internal partial class Module1 {
 		}
 	}
 
-	public unsafe static int yt(std.fe* self, uint _Off, uint _N0, ushort* _Ptr, uint _Count) {
+	public unsafe static int std_wstring_compare(std.wstring* self, uint _Off, uint _N0, ushort* _Ptr, uint _Count) {
 		// An offset past the end is an out-of-range error. An offset equal to the length is
 		// allowed and compares as an empty part.
 		if (*(uint*)((byte*)self + 0x00000014) < _Off) {
-			Module1.akx((std._String_base*)self);
+			Module1.std__String_base__Xran((std._String_base*)self);
 		}
 		uint remaining = *(uint*)((byte*)self + 0x00000014) - _Off;
 		// The compared length is clamped to what remains; for example a length of 10 with _Off 3
@@ -349,7 +349,7 @@ internal partial class Module1 {
 			} else {
 				data = (ushort*)buffer;
 			}
-			int result = Module1.wv(data + _Off, _Ptr, compareCount);
+			int result = Module1.std_char_traits_wchar_compare(data + _Off, _Ptr, compareCount);
 			if (result != 0) {
 				return result;
 			}
@@ -361,7 +361,7 @@ internal partial class Module1 {
 		return (_N0 != _Count) ? 1 : 0;
 	}
 
-	public unsafe static int wn(ATL.CComCriticalSection* self) {
+	public unsafe static int ATL_CComCriticalSection_Init(ATL.CComCriticalSection* self) {
 		int result = 0;
 		try {
 			Module1.InitializeCriticalSection((_RTL_CRITICAL_SECTION*)(self));
@@ -379,16 +379,16 @@ internal partial class Module1 {
 	}
 
 	[SpecialName()]
-	public unsafe static ATL.CRegKey* wo(ATL.CRegKey* self) {
+	public unsafe static ATL.CRegKey* ATL_CRegKey_Construct(ATL.CRegKey* self) {
 		*(uint*)self = 0x00000000;
 		return self;
 	}
 
 	/// <summary>
-	/// Closes the key and nulls the handle, so calling it twice is harmless. Unlike ws, it drops
-	/// the close result.
+	/// Closes the key and nulls the handle, so calling it twice is harmless. Unlike
+	/// ATL_CRegKey_Close, it drops the close result.
 	/// </summary>
-	public unsafe static void wp(ATL.CRegKey* self) {
+	public unsafe static void ATL_CRegKey_Destruct(ATL.CRegKey* self) {
 		HKEY__* key = *(HKEY__**)self;
 		if (key != null) {
 			Module1.RegCloseKey(key);
@@ -397,11 +397,11 @@ internal partial class Module1 {
 		return;
 	}
 
-	public unsafe static HKEY__* wq(ATL.CRegKey* self) {
+	public unsafe static HKEY__* ATL_CRegKey_op_HKEY(ATL.CRegKey* self) {
 		return *(HKEY__**)self;
 	}
 
-	public unsafe static int ws(ATL.CRegKey* self) {
+	public unsafe static int ATL_CRegKey_Close(ATL.CRegKey* self) {
 		int result = 0;
 		HKEY__* key = *(HKEY__**)self;
 		if (key != null) {
@@ -411,11 +411,11 @@ internal partial class Module1 {
 		return result;
 	}
 
-	public unsafe static int wu(ATL.CRegKey* self, sbyte* pszValueName, uint* pdwType, void* pData, uint* pnBytes) {
+	public unsafe static int ATL_CRegKey_QueryValue(ATL.CRegKey* self, sbyte* pszValueName, uint* pdwType, void* pData, uint* pnBytes) {
 		return Module1.RegQueryValueExA(*(HKEY__**)self, pszValueName, null, pdwType, (byte*)(pData), pnBytes);
 	}
 
-	public unsafe static int wv(ushort* _First1, ushort* _First2, uint _Count) {
+	public unsafe static int std_char_traits_wchar_compare(ushort* _First1, ushort* _First2, uint _Count) {
 		ushort* second = _First2;
 		ushort* first = _First1;
 		uint remaining = _Count;

@@ -42,7 +42,7 @@ namespace ObjectOrientedJNI {
 
 		[SuppressUnmanagedCodeSecurity()]
 		public static void unload() {
-			Module1.zy();
+			Module1.jni_helpers_JVM_unload();
 		}
 
 		public static void initClassPath() {
@@ -51,28 +51,28 @@ namespace ObjectOrientedJNI {
 
 		[SuppressUnmanagedCodeSecurity()]
 		public static void clearClassPath() {
-			Module1.aaa();
+			Module1.jni_helpers_JVM_clearClassPath();
 		}
 
 		[SuppressUnmanagedCodeSecurity()]
 		public static void clearOptions() {
-			Module1.aac();
+			Module1.jni_helpers_JVM_clearOptions();
 		}
 
 		[SuppressUnmanagedCodeSecurity()]
 		[Obsolete("Do not call this method. It will be removed in future.")]
 		public static int attachCurrentThread() {
-			return Module1.zr();
+			return Module1.jni_helpers_JVM_attachCurrentThread();
 		}
 
 		[SuppressUnmanagedCodeSecurity()]
 		public static int detachCurrentThread() {
-			return Module1.aad();
+			return Module1.jni_helpers_JVM_detachCurrentThread();
 		}
 
 		[SuppressUnmanagedCodeSecurity()]
 		public static uint version() {
-			return (uint)(Module1.aae());
+			return (uint)(Module1.jni_helpers_JVM_versionLoaded());
 		}
 	}
 
@@ -101,7 +101,7 @@ namespace ObjectOrientedJNI {
 			bool constructed = false;
 			try {
 				if (allocated != null) {
-					created = Module1.ze(allocated, o.jobj);
+					created = Module1.jni_helpers_JObject_Assign(allocated, o.jobj);
 				} else {
 					created = null;
 				}
@@ -120,7 +120,7 @@ namespace ObjectOrientedJNI {
 			bool constructed = false;
 			try {
 				if (allocated != null) {
-					created = Module1.ze(allocated, o);
+					created = Module1.jni_helpers_JObject_Assign(allocated, o);
 				} else {
 					created = null;
 				}
@@ -134,7 +134,7 @@ namespace ObjectOrientedJNI {
 		}
 
 		protected unsafe JObject() {
-			jobj = (JObject_t*) null;
+			jobj = null;
 		}
 
 		/// <summary>
@@ -143,7 +143,7 @@ namespace ObjectOrientedJNI {
 		public static unsafe implicit operator int (JObject o) {
 			if (o != null) {
 				if (o.jobj != null) {
-					return Module1.aax(o.jobj);
+					return Module1.jni_helpers_JObject_jobject_get_val(o.jobj);
 				}
 			}
 			return 0;
@@ -158,7 +158,7 @@ namespace ObjectOrientedJNI {
 			bool constructed = false;
 			try {
 				if (allocated != null) {
-					created = Module1.ze(allocated, o.jobj);
+					created = Module1.jni_helpers_JObject_Assign(allocated, o.jobj);
 				} else {
 					created = null;
 				}
@@ -210,13 +210,11 @@ namespace ObjectOrientedJNI {
 
 		[SpecialName()]
 		public static JString op_Implicit(JObject o) {
-			JString e = new JString(o);
-			return e;
+			return new JString(o);
 		}
 
 		public static implicit operator JString (string s) {
-			JString e = new JString(s);
-			return e;
+			return new JString(s);
 		}
 	}
 
@@ -310,30 +308,18 @@ namespace ObjectOrientedJNI {
 		[SuppressUnmanagedCodeSecurity()]
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static bool Init() {
-			int e;
-			if (!Module1.aal()) {
-				e = 0x00000000;
-			} else {
-				e = 1;
-			}
-			return (e) != 0;
+			return Module1.jni_helpers_CustomClassLoader_Init();
 		}
 
 		[SuppressUnmanagedCodeSecurity()]
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe static bool Init(JClass clazz, JObject @object) {
-			int e;
-			if (!Module1.aal((int)clazz, (int)@object)) {
-				e = 0x00000000;
-			} else {
-				e = 1;
-			}
-			return (e) != 0;
+			return Module1.jni_helpers_CustomClassLoader_Init(clazz, @object);
 		}
 
 		[SuppressUnmanagedCodeSecurity()]
 		public static void Deinit() {
-			Module1.aam();
+			Module1.jni_helpers_CustomClassLoader_Deinit();
 		}
 	}
 
@@ -360,9 +346,7 @@ namespace ObjectOrientedJNI {
 		}
 
 		public static void TraceRefCount([MarshalAs(UnmanagedType.U1)] bool setTrace) {
-			bool e;
-			e = true;
-			Module1.aao(setTrace == e);
+			Module1.jni_helpers_TraceRefCount(setTrace);
 		}
 
 		[SuppressUnmanagedCodeSecurity()]
@@ -371,7 +355,7 @@ namespace ObjectOrientedJNI {
 			try {
 				// Natives are unregistered before their signature memory is freed, so Java can
 				// never call through a thunk whose signature is gone.
-				result = Module1.aeb((int)clazz);
+				result = Module1.jni_helpers_JNIEnvHelper_UnregisterNatives(clazz);
 				ArrayList holders = (ArrayList) JNIEnvHelper.classesImplemented[clazz.ToString()];
 				JNIEnvHelper.classesImplemented.Remove(clazz.ToString());
 				if (holders != null) {
@@ -390,13 +374,13 @@ namespace ObjectOrientedJNI {
 		[Obsolete("Do not call this method. It will be removed in future.")]
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static bool isInitialized() {
-			return Module1.zs();
+			return Module1.jni_helpers_isInitialized();
 		}
 
 		[SuppressUnmanagedCodeSecurity()]
 		[Obsolete("Do not call this method. It will be removed in future.")]
 		public static unsafe void init(int env) {
-			Module1.aas(Convert.ToInt32(env));
+			Module1.jni_helpers_JNIEnvHelper_init(env);
 		}
 
 		public class PointerHolder {
@@ -415,12 +399,12 @@ namespace ObjectOrientedJNI {
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool Lock() {
-			return Module1.aau(javaLockObject);
+			return Module1.jni_helpers_JComponentLock_Lock(javaLockObject);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool Unlock() {
-			return Module1.aav(javaLockObject);
+			return Module1.jni_helpers_JComponentLock_UnLock(javaLockObject);
 		}
 	}
 }
