@@ -29,8 +29,7 @@ namespace ObjectOrientedJNI_JSL
 		[JavaFlags(4)]
 		public override void addComponents()
 		{	
-			MyEmbeddedFrame frame = this;
-			frame.InitializeComponent();
+			InitializeComponent();
 		}
 		[JavaFlags(4)]
 		public override void Dispose( bool disposing )
@@ -51,10 +50,9 @@ namespace ObjectOrientedJNI_JSL
 		/// </summary>
 		private void InitializeComponent()
 		{
-			MyEmbeddedFrame frame = this;
 			this.richTextBox1 = new System.Windows.Forms.RichTextBox();
 			this.secondButton = new System.Windows.Forms.Button();
-			frame.SuspendLayout();
+			this.SuspendLayout();
 			// 
 			// richTextBox1
 			// 
@@ -78,9 +76,9 @@ namespace ObjectOrientedJNI_JSL
 			// MyEmbeddedFrame
 			// 
 			this.Name = "MyEmbeddedFrame";
-			frame.Controls.Add(this.secondButton);
-			frame.Controls.Add(this.richTextBox1);
-			frame.ResumeLayout(false);
+			this.Controls.Add(this.secondButton);
+			this.Controls.Add(this.richTextBox1);
+			this.ResumeLayout(false);
 
 		}
 		#endregion
