@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
 /// <summary>
-/// The size 8 must match the native object; JObject allocates exactly 8 bytes for it.
+/// The size 8 must match the native object; JObject allocates sizeof(JObject_t) for it.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
